@@ -5,6 +5,7 @@ using System.Threading;
 using System.IO;
 using System.Text;
 
+namespace CustomFunctions {
 
 public class LogDebug
 {
@@ -57,6 +58,23 @@ public class LogDebug
 		}
 	}
 
+	// Names of the traces opened through TraceFileOn(path, append), most recent last.
+	private static System.Collections.Generic.List<string> openTraces = new System.Collections.Generic.List<string>();
+	public static void TraceFileOn(string fullPath, bool append) {
+		string name = Path.GetFileNameWithoutExtension(fullPath);
+		TraceFileOn(fullPath, name, append);
+		openTraces.Remove(name);
+		openTraces.Add(name);
+	}
+
+	/// <summary>Closes the most recently opened trace, leaving any earlier one running.</summary>
+	public static void TraceFileOff() {
+		if (openTraces.Count == 0) { return; }
+		string name = openTraces[openTraces.Count - 1];
+		openTraces.RemoveAt(openTraces.Count - 1);
+		TraceFileOff(name);
+	}
+
 	public static void TraceFileOff(string name) {
 		if (Trace.Listeners[name] != null) {
 			// Closing before removing releases the StreamWriter and its file handle.
@@ -69,7 +87,7 @@ public class LogDebug
 	{
 		// Output happens only when more than one listener is registered; with just the default
 		// listener present, nothing is written.
-		if (Trace.Listeners.Count > 1)
+		if (Trace.Listeners.Count > 1 && !SuspendLogging)
 		{
 			if (_timings) {
 				// With timings on, the thread id is passed as the trace category, so listeners
@@ -82,7 +100,7 @@ public class LogDebug
 	}
 	public static void WriteLine(string txt, params object[] args)
 	{
-		if (Trace.Listeners.Count > 1)
+		if (Trace.Listeners.Count > 1 && !SuspendLogging)
 		{
             if (_timings) {
                 Trace.WriteLine(String.Format("{0}{1}", LogDebug.debugPrefix(), String.Format(txt, args)), Thread.CurrentThread.ManagedThreadId.ToString());
@@ -94,13 +112,21 @@ public class LogDebug
 
 	public static void Write(string txt, params object[] args)
 	{
-		if (Trace.Listeners.Count > 1)
+		if (Trace.Listeners.Count > 1 && !SuspendLogging)
 		{
 			Trace.Write(String.Format("{0}", string.Format(txt, args)));
 		}
 	}
 
 	public static bool ShowTimings { get { return _timings; } set { _timings = value; } }
+	public static bool ShowElapsed { get { return ShowTimings; } set { ShowTimings = value; } }
+
+	/// <summary>While set, WriteLine and Write write nothing.</summary>
+	public static bool SuspendLogging = false;
+
+	public static void ShowMemoryUsage() {
+		WriteLine("Memory: managed {0:N0} bytes, working set {1:N0} bytes", GC.GetTotalMemory(false), Environment.WorkingSet);
+	}
 	
 	public static void DumpDataSet(DataSet ds, string title, bool showData )
 	{
@@ -208,5 +234,7 @@ public class LogDebug
             ShowTimings = saveSetting;
         }
     }
+
+}
 
 }

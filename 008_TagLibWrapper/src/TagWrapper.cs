@@ -39,9 +39,9 @@ namespace TagLibWrapper
                     {
                         TagLib.Id3v2.UserTextInformationFrame uif = (TagLib.Id3v2.UserTextInformationFrame)f;
                         // Multi-valued TXXX frames are joined with the first delimiter, so "a","b"
-                        // becomes "a;b" with the default separator. Add throws if two frames share
-                        // a description.
-                        extendedID3tags.Add(uif.Description, String.Join(delimiters[0].ToString(), uif.Text));
+                        // becomes "a;b" with the default separator. When two frames share a
+                        // description the last one is kept.
+                        extendedID3tags[uif.Description] = String.Join(delimiters[0].ToString(), uif.Text);
                     }
             }
             else if ((file.TagTypes & TagTypes.Ape) == TagTypes.Ape)
