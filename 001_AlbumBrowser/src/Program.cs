@@ -288,9 +288,9 @@ namespace AlbumBrowser {
                             }
                             if (banList != "") {
                                 // The field after the first '|' is read as the latest version. The
-                                // comparison is string-based, not numeric.
+                                // versions are compared part by part, as numbers.
                                 string latestVersion = banList.Split('|')[1];
-                                if (!String.IsNullOrEmpty(latestVersion) && MyMusic.Version.CompareTo(latestVersion) < 0) {
+                                if (!String.IsNullOrEmpty(latestVersion) && new Version(MyMusic.Version).CompareTo(new Version(latestVersion)) < 0) {
                                     DialogResult dlgRC = MessageBox.Show("A new version (" + latestVersion + ") of muso is now available.\n\nDo you want to go to the download page ?", "muso - Upgrade Advice", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                                     if (dlgRC == DialogResult.Yes) {
                                         System.Diagnostics.Process.Start("http://musovendor.example/muso.html");
