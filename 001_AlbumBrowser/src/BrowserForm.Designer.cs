@@ -47,6 +47,12 @@ namespace AlbumBrowser
             {
                 components.Dispose();
             }
+            if (disposing && queue != null)
+            {
+                // the queue's thread ends with it
+                queue.Dispose();
+                queue = null;
+            }
             base.Dispose(disposing);
         }
 

@@ -9,6 +9,8 @@ using AlbumBrowser.Properties;
 using CustomFunctions;
 using MP3db;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace AlbumBrowser
 {
     /// <summary>
@@ -797,13 +799,21 @@ namespace AlbumBrowser
             }
         }
 
-        private void exportSqueezeItem_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Writes the tag and genre playlists and has the SqueezeCenter server take them in.
+        /// </summary>
+        internal void ExportSqueezeCenterPlaylists()
         {
             Settings s = Settings.Default;
+            SqueezeCenterFn.ExportPlaylists(s.openLog, 0, true, 0, true, 1, s.ssHost, s.ssPort, s.secUser, s.secPass);
+        }
+
+        private void exportSqueezeItem_Click(object sender, EventArgs e)
+        {
             Cursor = Cursors.WaitCursor;
             try
             {
-                SqueezeCenterFn.ExportPlaylists(s.openLog, 0, true, 0, true, 1, s.ssHost, s.ssPort, s.secUser, s.secPass);
+                ExportSqueezeCenterPlaylists();
             }
             catch (Exception ex)
             {
