@@ -157,6 +157,42 @@ namespace Tests
         }
 
         [Fact]
+        public void Play_AlbumDiscTrackAndArtistQueueReachThePlayer()
+        {
+            string music;
+            NewLibrary(out music);
+            AlbumBrowser.Properties.Settings s = AlbumBrowser.Properties.Settings.Default;
+            // foobar2000 stands here for a player program that takes each file
+            s.currentPlayer = "FOOBAR";
+            s.foobarPath = "/bin/true";
+            try
+            {
+                using (BrowserForm f = new BrowserForm())
+                {
+                    List<string> played = new List<string>();
+                    f.player.TrackAdded += (o, e) => { lock (played) played.Add(e.Track.Name); };
+                    Album a = MyMusic._albums.Values.Cast<Album>().Single(x => x.Name == "First Light");
+
+                    f.external.PlayAlbum(a.Id, 1);
+                    Assert.Equal(new[] { "Dawn 1", "Dawn 2", "Dawn 3" }, played);
+                    f.external.PlayTrack2(a.Tracks()[2].TrackDatabaseID);
+                    f.external.PlayDisk(a.Id, a.Tracks()[0].DiscNumber, 1, 0);
+                    Assert.Equal(7, played.Count);
+
+                    played.Clear();
+                    f.external.GoAlbum(a.Id);
+                    f.external.wizArtist();
+                    Pump(() => { lock (played) return played.Count == 3; });
+                    lock (played) Assert.Equal(new[] { "Dawn 1", "Dawn 2", "Dawn 3" }, played.OrderBy(n => n));
+                }
+            }
+            finally
+            {
+                s.currentPlayer = "WINAMP";
+            }
+        }
+
+        [Fact]
         public void Commands_ScanStatisticsAndItunesImport()
         {
             string music;

@@ -340,7 +340,7 @@ namespace AlbumBrowser
             PlayTracks(tracks, Enqueue(enqueue));
         }
 
-        public void PlayDisk(string albumId, int disc, int enqueue, int option)
+        public void PlayDisk(string albumId, int disc, int enqueue, int shuffle)
         {
             Album a = MyMusic._albums[albumId] as Album;
             if (a == null)
@@ -358,9 +358,9 @@ namespace AlbumBrowser
             PlayTracks(tracks, Enqueue(enqueue));
         }
 
-        public void PlayTrackGroup(string albumId, string groupHeader, int enqueue, int option)
+        public void PlayTrackGroup(string albumId, string groupHeader, int enqueue, int shuffle)
         {
-            form.player.PlayTrackGroup(albumId, groupHeader, Enqueue(enqueue), option == 1, false);
+            form.player.PlayTrackGroup(albumId, groupHeader, Enqueue(enqueue), shuffle == 1, false);
         }
 
         public void PlayTrack2(int trackId)

@@ -105,8 +105,7 @@ namespace AlbumBrowser
             hgen.SetNumberOfTags(MyMusic.TagDatabase.Tags.Rows.Cast<TagDB.TagsRow>().Count(r => r.TagInUse));
 
             MyMusic.InitStatus = "Starting player";
-            player = new Player(s.currentPlayer, s.foobarPath, s.ssHost, s.ssPort, s.ssPlayer);
-            queue = new ProducerConsumerQueue(player);
+            StartPlayer();
 
             RestoreView();
             loading = false;
@@ -647,9 +646,29 @@ namespace AlbumBrowser
                 other.Checked = other == mi;
             }
             queue.Dispose();
-            player = new Player(s.currentPlayer, s.foobarPath, s.ssHost, s.ssPort, s.ssPlayer);
-            queue = new ProducerConsumerQueue(player);
+            StartPlayer();
             s.Save();
+        }
+
+        /// <summary>
+        /// The player of the settings, and the queue that hands it tracks one by one.
+        /// </summary>
+        private void StartPlayer()
+        {
+            Settings s = Settings.Default;
+            player = new Player(s.currentPlayer, s.foobarPath, s.ssHost, s.ssPort, s.ssPlayer);
+            player.PlayerError += player_PlayerError;
+            queue = new ProducerConsumerQueue(player);
+        }
+
+        private void player_PlayerError(object sender, PlayerEventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler<PlayerEventArgs>(player_PlayerError), sender, e);
+                return;
+            }
+            statusLabel.Text = e.Exception.Message;
         }
 
         #endregion
