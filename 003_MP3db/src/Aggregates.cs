@@ -9,7 +9,8 @@ namespace MP3db {
 		public enum GroupField {
 			NoGrouping = 0, GroupbyArtist = 1, GroupbyGenre = 2 , Free = 3,
 			GroupbyYear = 4 , GroupbyMonthAdded = 5,  GroupByComposer = 6,
-            GroupByBand = 7 , GroupByConductor = 8 , GroupBySoloist = 9 , Hierarchical = 10
+            GroupByBand = 7 , GroupByConductor = 8 , GroupBySoloist = 9 , Hierarchical = 10,
+			None = NoGrouping, Flattened = NoGrouping
 		}
 		private GroupField _groupField;
 		private Hashtable _groups;

@@ -1,7 +1,6 @@
 namespace MP3db {
     using CustomFunctions;
     using CustomControlLibrary;
-    using MediaSlot;
     using System;
     using System.Collections.Generic;
     using System.Net;

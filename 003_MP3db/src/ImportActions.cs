@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.Collections;
 using System.IO;
 
@@ -30,11 +29,10 @@ namespace MP3db
                     if (ctr != null)
                     {
                         formatValues[k] = ctr.IsFormatValueNull() ? "" : ctr.FormatValue;
-                        // A "Soloist" mapping is stored under the field name "Performer".
-                        // lookupFields still uses the original name, so FieldMapped("Soloist") is
-                        // true.
+                        // A "Soloist" mapping is stored under the field name "Performer", the
+                        // name AddUpdateTrack asks FieldMapped about.
                         customTagFields[k] = (ctr.CustomTagField == "Soloist") ? "Performer" : ctr.CustomTagField;
-                        lookupFields[ctr.CustomTagField] = k;
+                        lookupFields[customTagFields[k]] = k;
                         customTagMustExist[k] = !ctr.IsMustExistNull() && ctr.MustExist;
                         customTagsRegistered = true;
                     }
@@ -57,6 +55,61 @@ namespace MP3db
             return lookupFields.ContainsKey(field);
         }
 
+
+        /// <summary>
+        /// Sets each mapped field to its format value with "#TAGID" replaced by that tag's value,
+        /// read through getTag from the file's tag wrapper. A tag that must exist but is missing
+        /// leaves the field as read from the file. The last four fields are the ones the scanner
+        /// hands on as the track's Bonus, GroupHeader, AlbumSubheader and DiskSubheader.
+        /// </summary>
+        public void ProcessActions(Func<object, string, string> getTag, object context, ref string[] customTags,
+            ref string title, ref string artist, ref string albumArtist, ref string comment, ref string composer,
+            ref string conductor, ref string band, ref string soloist, ref string label, ref string album,
+            ref string genre, ref string lyrics, ref bool? bonus, ref string groupHeader, ref string albumSubheader,
+            ref string diskSubheader)
+        {
+            if (!customTagsRegistered) return;
+
+            for (int k = 0; k < customTagFields.Length; k++)
+            {
+                string field = customTagFields[k];
+                string fv = formatValues[k];
+                if (string.IsNullOrEmpty(field) || string.IsNullOrEmpty(fv)) continue;
+
+                string tagid = getTagID(fv);
+                string tagValue = (tagid == "") ? "" : getTag(context, tagid);
+                if (string.IsNullOrEmpty(tagValue) && customTagMustExist[k]) continue;
+                string v = (tagid == "") ? fv : fv.Replace("#" + tagid, tagValue);
+
+                switch (field)
+                {
+                    case "Title": title = v; break;
+                    case "Artist": artist = v; break;
+                    case "AlbumArtist": albumArtist = v; break;
+                    case "Comment": comment = v; break;
+                    case "Composer": composer = v; break;
+                    case "Conductor": conductor = v; break;
+                    case "Band": band = v; break;
+                    case "Performer": soloist = v; break;
+                    case "label": label = v; break;
+                    case "Album": album = v; break;
+                    case "Genre": genre = v; break;
+                    case "Lyrics": lyrics = v; break;
+                    case "Bonus": bonus = (v == "1" || v.ToLower() == "true"); break;
+                    case "GroupHeading": groupHeader = v; break;
+                    case "AlbumSubheader": albumSubheader = v; break;
+                    case "DiscSubheader": diskSubheader = v; break;
+                    default:
+                        // Custom1 to Custom10 fill the track's custom columns.
+                        int n;
+                        if (field.StartsWith("Custom") && int.TryParse(field.Substring(6), out n) && n >= 1 && n <= customTags.Length)
+                        {
+                            customTags[n - 1] = v;
+                        }
+                        break;
+                }
+            }
+        }
 
         public void LogActions(StreamWriter log)
         {

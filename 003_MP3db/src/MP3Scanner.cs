@@ -246,10 +246,13 @@ namespace MP3db
 				DirectoryInfo di = new DirectoryInfo(root);
 				List<FileInfo> files = new List<FileInfo>();
 
+				// Extensions match in any case (".MP3" as ".mp3"), also where file names are
+				// case-sensitive.
+				FileInfo[] allFiles = di.GetFiles();
 				foreach(string ext in Extensions)
 				{
 					if(ext != "")
-						files.AddRange(di.GetFiles("*" + ext));
+						files.AddRange(Array.FindAll(allFiles, f => f.Name.EndsWith(ext, StringComparison.OrdinalIgnoreCase)));
 				}
 
 				FileInfo[] fiList = files.ToArray();

@@ -64,6 +64,14 @@ namespace MP3db
 
         public static char Mode = 'M';  // Mode is M or T  - for now (used in filtering and excluding Albums)
 
+        // The values of Mode: all albums, classical albums only, non-classical albums only.
+        public static class eMusicMode
+        {
+            public const char Standard = 'M';
+            public const char Classical = 'C';
+            public const char NonClassical = 'N';
+        }
+
         public static bool updateMetadataOnImport = false;
         public static bool sbsMaster = false; // stop track update through pushing metadata back into file during import
         public static bool tagMaster = false; // stop track update through pushing metadata back into file during import
@@ -105,6 +113,7 @@ namespace MP3db
 
         public static bool BralenixOnly = false;
         public static bool BralenixSlave = false;
+        public static bool JeremyOnly = false;
 
         #endregion
 
@@ -158,7 +167,7 @@ namespace MP3db
                 if (string.IsNullOrEmpty(_defaultSharedMusicFolder))
                 {
                     Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders");
-                    Object commonMusicFolder = Microsoft.Win32.Registry.GetValue(key.Name, "CommonMusic", "");
+                    Object commonMusicFolder = (key == null) ? "" : Microsoft.Win32.Registry.GetValue(key.Name, "CommonMusic", "");
                     if (commonMusicFolder.ToString() == "")
                     {
                         _defaultSharedMusicFolder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyMusic), "muso");
@@ -1523,9 +1532,9 @@ namespace MP3db
                 {
                     int x = c;
 
-                    // Keeps '@' (64), A-Z and the digits 0-8; '9' (57) and all other characters
-                    // are dropped, so "Maroon 5" gives "MAROON5" and "Blink 182" gives "BLINK182".
-                    if ((x >= 64 && x <= 90) || (x >= 48 && x < 57))
+                    // Keeps '@' (64), A-Z and the digits 0-9; all other characters are dropped,
+                    // so "Maroon 5" gives "MAROON5" and "Blink 182" gives "BLINK182".
+                    if ((x >= 64 && x <= 90) || (x >= 48 && x <= 57))
                     {
                         key += c;
                     }
@@ -2269,9 +2278,7 @@ namespace MP3db
                         {
                             if (r.IsDurationNull() || (updateType == 2 && r.Duration != Duration.Value))
                             {
-                                // TimeSpan.Seconds is only the seconds part, not the whole gap, so
-                                // a difference of exactly one minute also counts as no change.
-                                if (!r.IsDurationNull() && Math.Abs((Duration.Value - r.Duration).Seconds) < 1)
+                                if (!r.IsDurationNull() && Math.Abs((Duration.Value - r.Duration).TotalSeconds) < 1)
                                 {
                                     // allow a 1 second discrepancy due to rounding errors caused by iTunes
                                 }

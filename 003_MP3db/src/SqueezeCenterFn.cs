@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using MusoDB;
-using MusoFn;
 
 namespace MP3db
 {
