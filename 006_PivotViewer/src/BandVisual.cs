@@ -114,7 +114,7 @@ namespace PivotViewer
                 {
                     from = "(none)";
                 }
-                else if (SortBy == "Rating")
+                else if (SortBy == "Album Score")
                 {
                     from = "(unrated)";
                 }

@@ -1,5 +1,6 @@
 using CustomFunctions;
 using MP3db;
+using Track = MP3db.Track;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -302,6 +303,7 @@ namespace PivotViewer
       else if (popStage == 2)
       {
         LogDebug.WriteLine("*** STAGE 2 from #{0}", popAlbum + 1);
+        if (popAlbums == 0) { popStage = 3; return; }
         for (int i = 0; i < 100; i++)
         {
           popAlbum++;
@@ -1236,7 +1238,7 @@ namespace PivotViewer
 
           addFilterPreset(a.Year.ToString(), "year");
           // Decade preset. Example: 1987 gives 1980's.
-          addFilterPreset(a.Year.ToString().Substring(0, 3) + "0's", "decade");
+          addFilterPreset((a.Year / 10 * 10).ToString() + "'s", "decade");
         }
         if (a.Label != "")
         {
@@ -2706,12 +2708,12 @@ namespace PivotViewer
 
     private void queueBtn_Click(object sender, RoutedEventArgs e)
     {
-      if (Player != null) Player.PlayAlbum(selectedAlbum.Album.Id, true, Keyboard.Modifiers != ModifierKeys.Alt, Keyboard.Modifiers != ModifierKeys.Shift);
+      if (Player != null) Player.PlayAlbum(detailAlbum.Album.Id, true, Keyboard.Modifiers != ModifierKeys.Alt, Keyboard.Modifiers != ModifierKeys.Shift);
     }
 
     private void playBtn_Click(object sender, RoutedEventArgs e)
     {
-      if (Player != null) Player.PlayAlbum(selectedAlbum.Album.Id, false, Keyboard.Modifiers != ModifierKeys.Alt, Keyboard.Modifiers != ModifierKeys.Shift);
+      if (Player != null) Player.PlayAlbum(detailAlbum.Album.Id, false, Keyboard.Modifiers != ModifierKeys.Alt, Keyboard.Modifiers != ModifierKeys.Shift);
     }
 
     //sortArtists sortGenres sortYears sortLabels
