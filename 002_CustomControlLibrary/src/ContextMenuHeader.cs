@@ -54,11 +54,12 @@ namespace CustomControlLibrary
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // The item paints only its clip rectangle, filling it with the back colour and drawing
-            // the text centred inside it.
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), e.ClipRectangle);
+            // The item fills its own area with the back colour and draws the text centred inside
+            // it (the clip rectangle may be only part of the item, or under Mono the whole menu).
+            Rectangle area = new Rectangle(Point.Empty, this.Size);
+            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), area);
             e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor),
-               (RectangleF)e.ClipRectangle, DrawHelp.StringFormatCentre);
+               (RectangleF)area, DrawHelp.StringFormatCentre);
         }
     }
 }

@@ -42,9 +42,8 @@ namespace CustomControlLibrary
             // move file from to
             FileInfo fileInfo = new FileInfo(fromName);
 
-            // The folder is everything before the last backslash. A target path with no backslash
-            // makes LastIndexOf return -1, and Substring then throws.
-            string dir = toName.Substring(0, toName.LastIndexOf("\\"));
+            // The target's folder; a target name with no folder gives "", and DirectoryInfo then throws.
+            string dir = Path.GetDirectoryName(toName);
             DirectoryInfo directoryInfo = new DirectoryInfo(dir);
 
             if (!directoryInfo.Exists)

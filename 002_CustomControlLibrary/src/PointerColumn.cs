@@ -34,7 +34,7 @@ namespace CustomControlLibrary
             {
                 // Ensure that the cell used for the template is a PointerCell.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(PointerCell)))
+                    !typeof(PointerCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be a PointerCell");
                 }

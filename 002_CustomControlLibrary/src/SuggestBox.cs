@@ -461,6 +461,8 @@ namespace CustomControlLibrary
                     else
                     {
                         Multiline = true;
+                        // Mono turns word wrap back on with Multiline; the padded lines must not wrap
+                        base.WordWrap = false;
 
                         foreach (string m in matches)
                         {

@@ -189,6 +189,8 @@ namespace CustomControlLibrary
                     // The "lc - 1" also drops the character just before "(", which is assumed to
                     // be a space.
                     e.Graphics.DrawString(e.Node.Text.Substring(0, lc - 1), this.Font, fontBrush, x_text, e.Bounds.Y + 3);
+                    // Mono draws every node on one Graphics: lift the clip for the nodes after this
+                    e.Graphics.ResetClip();
                 }
                 else
                 {
@@ -206,7 +208,12 @@ namespace CustomControlLibrary
             base.CreateHandle();
             if (Styling != TreeAppearance.Standard)
             {
-                SetWindowTheme(this.Handle, "explorer", null);
+                try
+                {
+                    SetWindowTheme(this.Handle, "explorer", null);
+                }
+                catch (DllNotFoundException) { } // no uxtheme.dll (Mono): keep the default look
+                catch (EntryPointNotFoundException) { }
             }
         }
 

@@ -208,7 +208,7 @@ namespace CustomControlLibrary
 					e.Graphics.DrawString(rem, rfont, e.Node.Level == 0 ? Brushes.DimGray : Brushes.Black, 
 						e.Bounds.Width - remWidth - 10, y + 5);
 					// The clip region keeps the label and stars out of the badge area at the
-					// right. It is never reset inside this handler.
+					// right. It is reset after them, as Mono draws every node on one Graphics.
 					e.Graphics.SetClip(new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 22, e.Bounds.Height));
 
 					if (e.Node.Name.StartsWith("Album Score: "))
@@ -239,6 +239,7 @@ namespace CustomControlLibrary
 					}
 					else
 						e.Graphics.DrawString(e.Node.Text.Substring(0,last-1), Font, FontBrush, pos, y + 3);
+					e.Graphics.ResetClip();
 				}
 				else 
 					e.Graphics.DrawString(e.Node.Text, Font, FontBrush, pos, y + 3);
@@ -255,7 +256,12 @@ namespace CustomControlLibrary
 			base.CreateHandle();
 			if (Styling != TreeAppearance.Standard)
 			{
-				SetWindowTheme(this.Handle, "explorer", null);
+				try
+				{
+					SetWindowTheme(this.Handle, "explorer", null);
+				}
+				catch (DllNotFoundException) { } // no uxtheme.dll (Mono): keep the default look
+				catch (EntryPointNotFoundException) { }
 			}
 		}
 
