@@ -692,7 +692,7 @@ namespace MP3db
                 // ! can't treat as normal folders or won't get done for Photos or Phone!
                 foreach (Album a in MyMusic._allAlbums)
                 {
-                    if (a._albumCategory == Album.AlbumCategory.Compilation || a._albumCategory == Album.AlbumCategory.Album) aList.Add(a);
+                    if (a._albumCategory == Album.AlbumCategory.Compilation || a._albumCategory == Album.AlbumCategory.FullAlbum) aList.Add(a);
                 }
                 int iTot = aList.Count;
                 int iComp=0;

@@ -213,7 +213,7 @@
             compilationCount = 0;          
         foreach (Album a in MyMusic._albums.Values)
         {
-          if (a._albumCategory == Album.AlbumCategory.RegularAlbum ||
+          if (a._albumCategory == Album.AlbumCategory.FullAlbum ||
               a._albumCategory == Album.AlbumCategory.Compilation)
           {
             albumCount++;
@@ -326,7 +326,7 @@
         {
           AlbumCollection aclist = MyMusic._artistGroups.FindGroup(artistKey).Albums;
           if (!FullOnly)
-            aclist.MergeInto(MyMusic._artistGroups.FindGroup(artistKey).OtherAlbums);
+            aclist = aclist.Merge(MyMusic._artistGroups.FindGroup(artistKey).OtherAlbums);
           if (MyMusic.Mode == 'M')
             ac = aclist;
           else

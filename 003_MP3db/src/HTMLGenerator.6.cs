@@ -612,7 +612,7 @@ namespace MP3db {
                             Album a = (Album)MyMusic._albums[id];
                             if (a.Name != thisAlbumName || a.TitledArtists != Artist)                        //only other albums!
                             {
-                                if (a._albumCategory == Album.AlbumCategory.Studio && MyMusic.ArtistMatch(a.TitledArtists, primaryArtist, true))           //main/studio sort key, only other ones (e.g. studio versions of sub-albums)
+                                if (a._albumCategory == Album.AlbumCategory.FullAlbum && MyMusic.ArtistMatch(a.TitledArtists, primaryArtist, true))           //main/studio sort key, only other ones (e.g. studio versions of sub-albums)
                                     p.Add(a);                            //list sorted later
                             }
                         }

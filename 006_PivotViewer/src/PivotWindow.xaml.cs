@@ -274,9 +274,9 @@ namespace PivotViewer
 
         foreach (Album a in albumSubset)
         {
-          // Only Unwanted or Selected albums are shown. Mode C keeps classical, N keeps
+          // Only full albums and compilations are shown. Mode C keeps classical, N keeps
           // non-classical, and M keeps all.
-          if (a._albumCategory == Album.AlbumCategory.Unwanted || a._albumCategory == Album.AlbumCategory.Selected)
+          if (a._albumCategory == Album.AlbumCategory.FullAlbum || a._albumCategory == Album.AlbumCategory.Compilation)
           {
             if (MusicMode == 'M' || (MusicMode == 'C' && a.IsClassical) || (MusicMode == 'N' && (!a.IsClassical)))
             {
