@@ -100,7 +100,8 @@ namespace MP3db
 
         /// <summary>
         /// The album artist of the tracks when they have one, else the artists (composers for
-        /// classical) common to every track; "" when the tracks share none, as on a compilation.
+        /// classical) common to every track; "" when the tracks share none or are all flagged
+        /// as a compilation.
         /// </summary>
         public string TitledArtists
         {
@@ -117,7 +118,7 @@ namespace MP3db
                             break;
                         }
                     }
-                    if (_titledArtists == "")
+                    if (_titledArtists == "" && !_trackList.All(t => t.Compilation))
                     {
                         _titledArtists = JoinItems(CommonAttributes(AttributeType.Primary));
                     }
