@@ -257,7 +257,7 @@ namespace MP3db
                                 }
                                 else
                                 {
-                                    otherAlbums.AppendLine(HTMLGenerator.MakeOtherAlbums(a.ToString(), p.Name, true));
+                                    otherAlbums.AppendLine(MakeOtherAlbums(a.ToString(), p.Name, true));
                                 }
                             }
                         }
@@ -383,7 +383,7 @@ namespace MP3db
             r.trackId = int.Parse(args[2].ToString());
             r.albumId = args[3].ToString();
             
-            if (o != null) { o(this, r); }
+            if (DivContentFetched != null) { DivContentFetched(this, r); }
 
         }
         private void albumWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -453,7 +453,7 @@ namespace MP3db
                                 }
                                 else
                                 {
-                                    string y = HTMLGenerator.MakeOtherAlbums(a.ToString(), "", true);
+                                    string y = MakeOtherAlbums(a.ToString(), "", true);
                                     if (y != "")
                                     {
                                         otherAlbums.AppendLine(y);
@@ -506,7 +506,7 @@ namespace MP3db
             r.htmlTag = args[0].ToString();
             r.htmContent = args[1].ToString();
 
-            if (q != null) { q(this, r); }
+            if (ArtistDivContentFetched != null) { ArtistDivContentFetched(this, r); }
         }
         private void artistWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {

@@ -222,9 +222,9 @@ namespace MP3db
                 int lastPcDone = 0;
                 int lastPcGiven = 0;
 
-                if (s != null)
+                if (CatalogPercentCompleted != null)
                 {
-                    s(this, new ProgressEventArgs(pc, "Writing XML"));
+                    CatalogPercentCompleted(this, new ProgressEventArgs(pc, "Writing XML"));
                 }
 
                 // This threshold is passed to the artist and album data lookups. It is 30 when
@@ -260,9 +260,9 @@ namespace MP3db
 
 
                 pc = 5;
-                if (s != null)
+                if (CatalogPercentCompleted != null)
                 {
-                    s(this, new ProgressEventArgs(pc, "Writing XML"));
+                    CatalogPercentCompleted(this, new ProgressEventArgs(pc, "Writing XML"));
                 }
 
                 int ng = 0;
@@ -699,7 +699,7 @@ namespace MP3db
                     lastPcDone = pc + ((maxPercentWhenHtml - pc) * g / groups.Count);
                     // An event is raised only when the percentage has risen since the last one
                     // reported, so many small groups do not flood the handler with repeats.
-                    if (lastPcDone > lastPcGiven && s != null) s(this, new ProgressEventArgs(lastPcDone, "Generating Catalog"));
+                    if (lastPcDone > lastPcGiven && CatalogPercentCompleted != null) CatalogPercentCompleted(this, new ProgressEventArgs(lastPcDone, "Generating Catalog"));
                     // Sleep(0) gives up the time slice between groups, so a cancel request from
                     // another thread can be seen.
                     System.Threading.Thread.Sleep(0);
@@ -725,13 +725,13 @@ namespace MP3db
                 // generation and opening are skipped.
                 if (htmlFormat && !CatalogGenerationCancel)
                 {
-                    if (s != null)
-                        s(this, new ProgressEventArgs(maxPercentWhenHtml, OptimiseForWeb ? "Generating/Optimising HMTL..." : "Generating HTML"));
+                    if (CatalogPercentCompleted != null)
+                        CatalogPercentCompleted(this, new ProgressEventArgs(maxPercentWhenHtml, OptimiseForWeb ? "Generating/Optimising HMTL..." : "Generating HTML"));
                     gc.ProcessXml(MyMusic.Mode == MyMusic.eMusicMode.Classical, jsIndex, IncludeArtistImage, IncludeAlbumInfo, IncludeCovers, IncludeTracks, IncludeRatings, OneTrackPerLine, ShorterInfo, title, theme, true);
 
                     if (AutoOpen && !CatalogGenerationCancel)
                     {
-                        if (s != null) s(this, new ProgressEventArgs(99, "Opening"));
+                        if (CatalogPercentCompleted != null) CatalogPercentCompleted(this, new ProgressEventArgs(99, "Opening"));
                         Process IE = new Process();
                         // The catalogue folder is opened first, then the page itself.
                         IE.StartInfo.FileName = gc.CatalagFolder;
@@ -747,7 +747,7 @@ namespace MP3db
                     if (AutoOpen && !CatalogGenerationCancel)
                     {
                         // get the XML to the browser, IE!
-                        if (s != null) s(this, new ProgressEventArgs(99, "Opening"));
+                        if (CatalogPercentCompleted != null) CatalogPercentCompleted(this, new ProgressEventArgs(99, "Opening"));
                         Process IE = new Process();
                         IE.StartInfo.FileName = gc.CatalagFolder;
                         IE.Start();
@@ -758,7 +758,7 @@ namespace MP3db
                 }
                 if (CatalogGenerationCancel)
                 {
-                    s(this, new ProgressEventArgs(lastPcDone, "Aborted"));
+                    CatalogPercentCompleted(this, new ProgressEventArgs(lastPcDone, "Aborted"));
                     // This exception, like any other here, is swallowed by the empty catch below.
                     // The caller learns of an abort only through the "Aborted" progress event.
                     // That call does not check s for null.
@@ -766,7 +766,7 @@ namespace MP3db
                 }
                 else
                 {
-                    if (s != null) s(this, new ProgressEventArgs(100, "Completed"));
+                    if (CatalogPercentCompleted != null) CatalogPercentCompleted(this, new ProgressEventArgs(100, "Completed"));
                 }
             }
             catch (Exception)
