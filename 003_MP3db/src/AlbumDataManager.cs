@@ -21,7 +21,7 @@ namespace MP3db
     {
         public static string coverFolder = Path.Combine(MyMusic.SharedMusoFolder, @"covers\");
         public static string thumbnailFolder = Path.Combine(MyMusic.SharedMusoFolder, "html\\");
-        private static string webServiceUrl = @"https://webservices.amazon.com/onca/soap?Service=AWSECommerceService";
+        private static string webServiceUrl = Properties.Settings.Default.NewWebServiceURL;
         public static string AmazonServer = ".co.uk";
         private static string xmlFolder = Path.Combine(MyMusic.SharedMusoFolder, "xml\\");
 
@@ -46,7 +46,7 @@ namespace MP3db
         {
             LogDebug.WriteLine("InitAlbumDataManager " + amazonServer);
             AmazonServer = amazonServer;
-            webServiceUrl = webServiceUrl.Replace(".com", AmazonServer);
+            webServiceUrl = Properties.Settings.Default.NewWebServiceURL.Replace(".com", AmazonServer);
             if (!Directory.Exists(coverFolder))
             {
                 Directory.CreateDirectory(coverFolder);
