@@ -193,10 +193,7 @@ namespace MP3db
                     {
                         int i1=0;
                         string s1 = de.Value.ToString();
-                        if (int.TryParse(de.Key.ToString().Substring(0,3), out i1))
-                        {
-                            s1=de.Key.ToString().Substring(3);
-                        }
+                        int.TryParse(de.Key.ToString().Substring(0,3), out i1);
                         ReferenceDB.SimilarArtistRow r2 = MyMusic.ReferenceDatabase.SimilarArtist.FindByArtistKeySimilarArtistName(artistKey,s1);
                         if (r2 == null)
                         {

@@ -14,7 +14,7 @@ a direct TLS connection, e.g. the Amazon endpoint https://127.0.0.1:PORT/onca/so
 certificate made by setup-cert.sh.
 
     python3 standin.py [--port N] [--data data.json] [--cert DIR]
-Prints "listening <port>" when ready (port 0 picks a free port).
+Prints "listening on <port>" when ready (port 0 picks a free port).
 """
 import argparse
 import base64
@@ -495,7 +495,7 @@ def main():
         server.tls.load_cert_chain(crt, key)
     else:
         sys.stderr.write("standin: no certificate in %s, https is off (run setup-cert.sh)\n" % args.cert)
-    print("listening %d" % server.server_address[1], flush=True)
+    print("listening on %d" % server.server_address[1], flush=True)
     try:
         server.serve_forever()
     except KeyboardInterrupt:
