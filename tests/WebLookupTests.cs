@@ -22,7 +22,6 @@ namespace Tests
     {
         readonly Process process;
         readonly IWebProxy oldProxy;
-        readonly string oldUrl;
         public readonly int Port;
 
         public WebServicesStandIn()
@@ -43,8 +42,18 @@ namespace Tests
             Port = int.Parse(line.Result.Substring("listening on ".Length));
             oldProxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port, true);
-            oldUrl = AmazonUrl;
+        }
+
+        /// <summary>
+        /// Points AlbumDataManager's Amazon endpoint at the stand-in through the setting, which is
+        /// put back at once so that no settings file keeps this port.
+        /// </summary>
+        public void InitAlbumDataManager()
+        {
+            string old = AmazonUrl;
             AmazonUrl = "https://localhost:" + Port + "/onca/soap?Service=AWSECommerceService";
+            AlbumDataManager.InitAlbumDataManager(".co.uk");
+            AmazonUrl = old;
         }
 
         static string RepoRoot()
@@ -74,11 +83,8 @@ namespace Tests
 
         public void Dispose()
         {
-            if (oldUrl != null)
-            {
-                AmazonUrl = oldUrl;
+            if (Port > 0)
                 WebRequest.DefaultWebProxy = oldProxy;
-            }
             if (!process.HasExited)
                 process.Kill();
             process.WaitForExit(5000);
@@ -103,7 +109,7 @@ namespace Tests
 
         string root, music;
 
-        public WebLookupTests()
+        public WebLookupTests(WebServicesStandIn standIn)
         {
             root = AudioFiles.TempDir("muso");
             music = Path.Combine(root, "music");
@@ -117,7 +123,7 @@ namespace Tests
                 for (int i = 2; i < a.Length; i++)
                     AudioFiles.MakeMp3(Path.Combine(music, a[0], a[1], (i - 1) + " " + a[i] + ".mp3"), a[0], a[1], a[i], (uint)(i - 1), 2004);
             }
-            AlbumDataManager.InitAlbumDataManager(".co.uk");
+            standIn.InitAlbumDataManager();
         }
 
         /// <summary>Scans and collates the library's files.</summary>
