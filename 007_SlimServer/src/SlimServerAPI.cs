@@ -179,7 +179,9 @@ namespace SlimServer
 			{
 				prntDebug("socket connection " + ep.ToString(), 2);
 				// This runs on a worker thread started by the public Connect, which stops waiting
-				// after timeoutMsecs.
+				// after timeoutMsecs. A closed socket cannot connect again, so each connection
+				// gets a new one.
+				sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.IP);
 				sock.Connect(ep);
 			}
 			catch (Exception exp)
@@ -305,8 +307,7 @@ namespace SlimServer
 			{
 				prntDebug("Disconnect " + currentPlayer,2);
 
-				// After Close the same sock object is reused by the next Connect. A closed Socket
-				// cannot reconnect, so that call may throw inside Connect's catch.
+				// The next Connect makes a new socket.
 				sock.Shutdown(SocketShutdown.Both);
 				sock.Close(); 
 				LostConnection = true;
@@ -579,9 +580,8 @@ namespace SlimServer
 		/// <param name="offset">The number of seconds (can be negative) to jump to.</param>
 		public void jump(int offset)
 		{
-			// The offset is sent without a sign prefix, so a positive value here is taken as an
-			// absolute time rather than a relative jump.
-			Send(currentPlayer + " time " + offset);
+			// The server takes a number with a sign as a relative jump, without one as a time.
+			Send(currentPlayer + " time " + offset.ToString("+0;-0;+0"));
 		}
 
 		/// <summary>
@@ -590,9 +590,8 @@ namespace SlimServer
 		/// <param name="position">The position in the song to jump to.</param>
 		public void jumpTo(double position)
 		{
-			// The current whole-second time is subtracted from the target position. With time 30
-			// and position 45, the value sent is 15.
-			Send(currentPlayer + " time " + (-getTime() + position));
+			// A number without a sign is the time to go to.
+			Send(currentPlayer + " time " + position.ToString(provider));
 		}
 
 		/// <summary>
@@ -766,9 +765,8 @@ namespace SlimServer
 		{
 			try
 			{
-				// Unlike getTime, no culture provider is used here, and a fractional reply such as
-				// "12.5" throws, so 0 is returned.
-				return int.Parse(Send(currentPlayer + " time ?"));
+				// The server gives fractions of a second, e.g. "12.5", which are truncated.
+				return (int)double.Parse(Send(currentPlayer + " time ?"), provider);
 
 			}
 			catch { }
@@ -836,9 +834,8 @@ namespace SlimServer
 
 			string valu = Send(currentPlayer + " mixer " + channels[channel] + " ?");
 
-			// Only a decimal point is allowed in the format, with no sign, so a negative balance
-			// or tone reply throws out of this method.
-			return (int)System.Math.Floor(double.Parse(valu, NumberStyles.AllowDecimalPoint, provider));
+			// A balance or tone can be negative.
+			return (int)System.Math.Floor(double.Parse(valu, NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, provider));
 		}
 
 
