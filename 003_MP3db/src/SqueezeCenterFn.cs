@@ -39,6 +39,7 @@ namespace MP3db
                 // delete previously generated playlist files
                 string pathOut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyMusic), @"Playlists\");
                 DirectoryInfo di = new DirectoryInfo(pathOut);
+                di.Create();
                 // Only files starting with "$" or "#" are deleted, which keeps hand-made playlists
                 // in the same folder untouched.
                 foreach (FileInfo fi in di.GetFiles("$*.m3u"))

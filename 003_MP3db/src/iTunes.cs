@@ -423,11 +423,12 @@ namespace MP3db
 				if (name != null && trackPath != null && !disabled)
 				{
 					// Splits the path into folder and file name, e.g. C:\Music\Abba\Gold\01.mp3
-					// gives fileName 01.mp3 and path Gold.
-					int i = trackPath.LastIndexOf("\\");
+					// gives fileName 01.mp3 and path Gold; the separators are the system's since
+					// the location was read.
+					int i = trackPath.LastIndexOf(Path.DirectorySeparatorChar);
 					string dirName = trackPath.Substring(0, i);
 					string fileName = trackPath.Substring(i + 1);
-					i = dirName.LastIndexOf("\\");
+					i = dirName.LastIndexOf(Path.DirectorySeparatorChar);
 					string path = dirName.Substring(i + 1);
 
 					bool ok = false;
