@@ -27,7 +27,7 @@ namespace MP3db
         /// <summary>The position that adds at the end of the playlist.</summary>
         public const int AtEnd = 99999;
 
-        /// <summary>Winamp's program, found on the PATH.</summary>
+        /// <summary>Winamp's program, found where it is registered or on the PATH.</summary>
         const string winampProgram = "winamp.exe";
         /// <summary>The iTunes playlist of what is played from here.</summary>
         const string itunesPlaylist = "muso";
@@ -203,9 +203,7 @@ namespace MP3db
         /// </summary>
         static void start(string program, string command, string path)
         {
-            ProcessStartInfo psi = new ProcessStartInfo(program, (command == null ? "" : command + " ") + "\"" + path + "\"");
-            psi.UseShellExecute = false;
-            using (Process p = Process.Start(psi))
+            using (Process p = Process.Start(program, (command == null ? "" : command + " ") + "\"" + path + "\""))
                 p.WaitForExit(handOverMsecs);
         }
     }
