@@ -184,9 +184,6 @@ class Server:
             if p.mode != "play":
                 p.set_mode("play")
             return None
-        if cmd == "stop" and n == 1:
-            p.set_mode("stop")
-            return None
         if cmd == "time" and n == 2:
             if t[1] == "?":
                 return ("%.3f" % p.elapsed() if p.current() else 0,)
@@ -204,8 +201,6 @@ class Server:
         if cmd == "button" and n == 2:
             if t[1] == "volume_down":
                 p.mixer["volume"] = max(0, p.mixer["volume"] - 2)
-            elif t[1] == "volume_up":
-                p.mixer["volume"] = min(100, p.mixer["volume"] + 2)
             return None
         if cmd == "mixer" and n == 3 and t[1] in p.mixer:
             if t[2] == "?":
@@ -243,30 +238,22 @@ class Server:
         if cmd == "index" and n == 2:
             if t[1] == "?":
                 return (p.index if p.playlist else "",)
-            i = p.index + int(t[1]) if t[1][0] in "+-" else int(t[1])
+            i = int(t[1])
             if 0 <= i < len(p.playlist):
                 p.start(i)
             return None
         if cmd in ("genre", "artist", "album", "title", "duration", "path") and n == 3 and t[2] == "?":
             i = int(t[1]) if t[1].isdigit() else -1
             return (info(cmd, p.playlist[i] if 0 <= i < len(p.playlist) else None),)
-        if cmd in ("play", "add", "insert") and n == 2:
+        if cmd in ("play", "add") and n == 2:
             paths = self.resolve(t[1])
             if cmd == "play":
                 p.playlist = paths
                 p.start(0)
-            elif cmd == "add":
-                p.playlist += paths
             else:
-                p.playlist[p.index + 1:p.index + 1] = paths
+                p.playlist += paths
             return None
-        if cmd == "clear" and n == 1:
-            p.playlist = []
-            p.set_mode("stop")
-            return None
-        if cmd == "shuffle" and n == 2:
-            if t[1] == "?":
-                return (p.shuffle,)
+        if cmd == "shuffle" and n == 2 and t[1].isdigit():
             p.shuffle = int(t[1])
             return None
         if cmd == "move" and n == 3:
@@ -314,8 +301,6 @@ class Handler(socketserver.StreamRequestHandler):
     def handle(self):
         for raw in self.rfile:
             line = raw.decode("utf-8", "replace").strip("\r\n")
-            if line.strip() == "exit":
-                break
             reply = self.server.squeeze.handle(line)
             self.wfile.write((reply + "\n").encode("utf-8"))
             self.wfile.flush()
