@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Collections;
-using MP3db.Retrieval;
 using MP3db;
 
 
