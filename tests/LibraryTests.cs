@@ -232,7 +232,7 @@ namespace Tests
 
             MyMusic.ClearDatabase();
             Assert.Empty(MyMusic._albums);
-            Assert.Equal(0, MyMusic._allAlbums.Count);
+            Assert.Empty(MyMusic._allAlbums);
             MyMusic.InitDb(1, 0, false, false, null, null);
             Assert.Equal(0, MyMusic.MusicDatabase.Track.Rows.Count);
         }
@@ -400,24 +400,29 @@ namespace Tests
         }
 
         [Fact]
-        public void MergeMakesANewListAndRemoveToleratesAnAbsentAlbum()
+        public void TheVariousArtistsPageMergesIntoANewListAndLeavesTheGroupAsItWas()
         {
             NewLibrary();
-            Add("1", "1.mp3", "Ann", "One", "Various Artists");
-            Add("2", "1.mp3", "Bob", "Two", "Various Artists");
-            MyMusic.CollateAlbums(1, 0, null, null);
-            AlbumCollection all = MyMusic._allAlbums;
-            AlbumCollection first = new AlbumCollection();
-            first.Add(all[0]);
+            Add("1", "1.mp3", "Ann", "One", "Various Artists", track: 1);
+            Add("1", "2.mp3", "Bob", "One", "Various Artists", track: 2);
+            Add("2", "1.mp3", "Cy", "Two", "Various Artists");
+            MyMusic.CollateAlbums(2, 40, null, null);
+            Group va = MyMusic._artistGroups.FindGroup("~VA~");
 
-            AlbumCollection merged = first.Merge(all);
-            Assert.Equal(2, merged.Count);
-            Assert.Equal(1, first.Count);
-            first.MergeInto(all);
-            Assert.Equal(2, first.Count);
-            first.Remove(all[0]);
-            first.Remove(all[0]);
-            Assert.Equal(1, first.Count);
+            HTMLGenerator gen = new HTMLGenerator("Light");
+            gen.ArtistHTML(MyMusic.NoArtistGroupName, 1);
+            string page = File.ReadAllText(gen.ArtistHTML(MyMusic.NoArtistGroupName, 1));
+            Assert.Equal(new[] { "One" }, Names(va.Albums));
+            Assert.Equal(new[] { "Two" }, Names(va.OtherAlbums));
+            // Both albums are on the page, their category in the cover's class.
+            Assert.Contains("cover Compilation", page);
+            Assert.Contains("cover NonQualifyingAlbum", page);
+
+            // Remove leaves an absent album alone, as an album page removes before it adds.
+            AlbumCollection merged = va.Albums.Merge(va.OtherAlbums);
+            merged.Remove(va.Albums[0]);
+            merged.Remove(va.Albums[0]);
+            Assert.Equal(new[] { "Two" }, Names(merged));
         }
 
         [Fact]
