@@ -21,7 +21,7 @@ namespace MP3db
     {
         public static string coverFolder = Path.Combine(MyMusic.SharedMusoFolder, @"covers\");
         public static string thumbnailFolder = Path.Combine(MyMusic.SharedMusoFolder, "html\\");
-        private static string webServiceUrl = @"https://webservices.amazon.com/onca/soap?Service=AWSECommerceService";
+        private static string webServiceUrl = Properties.Settings.Default.NewWebServiceURL;
         public static string AmazonServer = ".co.uk";
         private static string xmlFolder = Path.Combine(MyMusic.SharedMusoFolder, "xml\\");
 
@@ -46,7 +46,7 @@ namespace MP3db
         {
             LogDebug.WriteLine("InitAlbumDataManager " + amazonServer);
             AmazonServer = amazonServer;
-            webServiceUrl = webServiceUrl.Replace(".com", AmazonServer);
+            webServiceUrl = Properties.Settings.Default.NewWebServiceURL.Replace(".com", AmazonServer);
             if (!Directory.Exists(coverFolder))
             {
                 Directory.CreateDirectory(coverFolder);
@@ -193,10 +193,7 @@ namespace MP3db
                     {
                         int i1=0;
                         string s1 = de.Value.ToString();
-                        if (int.TryParse(de.Key.ToString().Substring(0,3), out i1))
-                        {
-                            s1=de.Key.ToString().Substring(3);
-                        }
+                        int.TryParse(de.Key.ToString().Substring(0,3), out i1);
                         ReferenceDB.SimilarArtistRow r2 = MyMusic.ReferenceDatabase.SimilarArtist.FindByArtistKeySimilarArtistName(artistKey,s1);
                         if (r2 == null)
                         {
@@ -692,7 +689,7 @@ namespace MP3db
                 // ! can't treat as normal folders or won't get done for Photos or Phone!
                 foreach (Album a in MyMusic._allAlbums)
                 {
-                    if (a._albumCategory == Album.AlbumCategory.Compilation || a._albumCategory == Album.AlbumCategory.Album) aList.Add(a);
+                    if (a._albumCategory == Album.AlbumCategory.Compilation || a._albumCategory == Album.AlbumCategory.FullAlbum) aList.Add(a);
                 }
                 int iTot = aList.Count;
                 int iComp=0;
