@@ -34,6 +34,8 @@ namespace Tests
             HTMLGenerator.themesFolder = Path.Combine(root, @"themes\");
             AlbumDataManager.coverFolder = Path.Combine(root, @"covers\");
             AlbumDataManager.thumbnailFolder = Path.Combine(root, @"html\");
+            // the themes the program installs beside itself
+            CopyFolder(Path.Combine(Path.GetDirectoryName(new Uri(typeof(BrowserTests).Assembly.CodeBase).LocalPath), "themes"), Path.Combine(root, "themes"));
             AlbumBrowser.Properties.Settings s = AlbumBrowser.Properties.Settings.Default;
             s.privateDB = false;
             s.AlbumQualification = 2;
@@ -49,6 +51,19 @@ namespace Tests
             BrowserForm.LoadLibrary();
             new MP3Scanner().Scan1Folder(music, true, true, false, s.fileTypes, true, false, new ImportActions());
             return root;
+        }
+
+        static void CopyFolder(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from))
+            {
+                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+            }
+            foreach (string d in Directory.GetDirectories(from))
+            {
+                CopyFolder(d, Path.Combine(to, Path.GetFileName(d)));
+            }
         }
 
         static string Page(BrowserForm f)
@@ -214,7 +229,7 @@ namespace Tests
                 string song = AudioFiles.MakeMp3(Path.Combine(root, "itunes", "Delta", "1.mp3"), "Delta", "Fourth", "Four", 1);
                 string xml = Path.Combine(root, "iTunes Music Library.xml");
                 File.WriteAllText(xml, ItunesLibrary(song));
-                f.ImportItunes(xml);
+                Assert.Equal("", f.ImportItunes(xml));
                 Assert.Contains(MyMusic._tracks.Values.Cast<Track>(), t => t.Name == "Four");
                 Assert.Equal(xml, AlbumBrowser.Properties.Settings.Default.LastImportLocation);
             }
@@ -222,12 +237,11 @@ namespace Tests
 
         static string ItunesLibrary(string song)
         {
-            string uri = new Uri(song).AbsoluteUri;
             return "<?xml version=\"1.0\" encoding=\"UTF-8\"?><plist version=\"1.0\"><dict>" +
-                "<key>Music Folder</key><string>" + new Uri(Path.GetDirectoryName(Path.GetDirectoryName(song)) + "/").AbsoluteUri + "</string>" +
-                "<key>Tracks</key><dict><key>1</key><dict><key>Track ID</key><integer>1</integer><key>Name</key><string>Four</string>" +
-                "<key>Artist</key><string>Delta</string><key>Album</key><string>Fourth</string><key>Track Number</key><integer>1</integer>" +
-                "<key>Location</key><string>" + uri + "</string></dict></dict></dict></plist>";
+                "<key>Music Folder</key><string>file://localhost/" + Uri.EscapeUriString(Path.GetDirectoryName(Path.GetDirectoryName(song))) + "/</string>" +
+                "<key>Tracks</key><dict><key>1</key><dict><key>Name</key><string>Four</string><key>Artist</key><string>Delta</string>" +
+                "<key>Album</key><string>Fourth</string><key>Track Number</key><integer>1</integer>" +
+                "<key>Location</key><string>file://localhost/" + Uri.EscapeUriString(song) + "</string></dict></dict></dict></plist>";
         }
 
         [Fact]
