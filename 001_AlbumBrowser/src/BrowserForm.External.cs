@@ -119,9 +119,7 @@ namespace AlbumBrowser
         /// </summary>
         public string ExpandGroup(int grpId)
         {
-            string html = form.hgen.ExpandGroup(form.groupBy, grpId, form.filter);
-            form.SetDiv("groupContent_" + grpId, html);
-            return html;
+            return form.hgen.ExpandGroup(form.groupBy, grpId, form.filter);
         }
 
         public void clickTrackNum()
