@@ -97,7 +97,7 @@ namespace MP3db
 			if (MP3db.Properties.Settings.Default.lastVersion != MyMusic.Version || dinThemes.GetDirectories().Length == 0)
 			{
 				CustomFunctions.LogDebug.WriteLine(". copy latest standard theme folders to application area ");
-				string from = System.AppDomain.CurrentDomain.BaseDirectory + "themes";
+				string from = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "themes");
 				CustomFunctions.LogDebug.WriteLine(". source " + from);
 				CustomFunctions.LogDebug.WriteLine(". destination " + themesFolder);
 				if (Directory.Exists(from))
