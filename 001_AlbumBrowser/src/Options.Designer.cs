@@ -373,6 +373,14 @@ namespace AlbumBrowser {
             this.tag17.CheckedChanged += new System.EventHandler(this.tagCheck);
             this.tag17.DragEnter += new System.Windows.Forms.DragEventHandler(this.tagDragEnter);
             // 
+            // tag17label
+            // 
+            this.tag17label.Location = new System.Drawing.Point(311, 30);
+            this.tag17label.Name = "tag17label";
+            this.tag17label.Size = new System.Drawing.Size(140, 21);
+            this.tag17label.TabIndex = 140;
+            this.tag17label.Validating += new System.ComponentModel.CancelEventHandler(this.tagValidating);
+            // 
             // tag47
             // 
             this.tag47.AllowDrop = true;
