@@ -59,9 +59,24 @@ namespace AlbumBrowser
             return HTMLGenerator.htmlFolder + "tag" + n + ".gif";
         }
 
+        // through streams, which take the program's backslash paths where the image codecs do not
         private static void saveTagImage(int n, Image image)
         {
-            image.Save(tagFile(n), ImageFormat.Gif);
+            using (FileStream fs = File.Create(tagFile(n)))
+            {
+                image.Save(fs, ImageFormat.Gif);
+            }
+        }
+
+        private static Image loadImage(string path)
+        {
+            using (FileStream fs = File.OpenRead(path))
+            {
+                using (Image image = Image.FromStream(fs))
+                {
+                    return new Bitmap(image);
+                }
+            }
         }
 
         // a category, and a tag in use, must have a name
@@ -103,7 +118,7 @@ namespace AlbumBrowser
             try
             {
                 Image image;
-                using (Image dropped = Image.FromFile(files[0]))
+                using (Image dropped = loadImage(files[0]))
                 {
                     image = new Bitmap(dropped, Math.Max(1, dropped.Width * 16 / dropped.Height), 16);
                 }
@@ -300,10 +315,7 @@ namespace AlbumBrowser
                 tagCheck(tagBox(n), EventArgs.Empty);
                 if (File.Exists(tagFile(n)))
                 {
-                    using (Image image = Image.FromFile(tagFile(n)))
-                    {
-                        tagBox(n).Image = new Bitmap(image);
-                    }
+                    tagBox(n).Image = loadImage(tagFile(n));
                 }
             }
 
