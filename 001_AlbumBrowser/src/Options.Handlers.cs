@@ -354,10 +354,18 @@ namespace AlbumBrowser
             showSplash.Checked = s.showSplash;
         }
 
+        // the grid's empty new row is not kept
         private void endEdit(DataGridView grid)
         {
             grid.EndEdit();
-            BindingContext[grid.DataSource].EndCurrentEdit();
+            if (grid.CurrentRow == null || grid.CurrentRow.IsNewRow)
+            {
+                BindingContext[grid.DataSource].CancelCurrentEdit();
+            }
+            else
+            {
+                BindingContext[grid.DataSource].EndCurrentEdit();
+            }
         }
 
         private void lnkSaveOptions_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
