@@ -25,7 +25,7 @@ namespace Tests
         /// A fresh shared folder holding a library scanned from two albums; the classes that keep
         /// their folders in statics are pointed at it.
         /// </summary>
-        static string NewLibrary(out string music)
+        internal static string NewLibrary(out string music)
         {
             string root = AudioFiles.TempDir("browser");
             MyMusic.SharedMusoFolder = root;

@@ -69,6 +69,7 @@ namespace AlbumBrowser
         public BrowserForm()
         {
             InitializeComponent();
+            InitializeToolsMenu();
             Icon = Resources.muso_icon;
             external = new BrowserExternal(this);
             browser.ObjectForScripting = external;

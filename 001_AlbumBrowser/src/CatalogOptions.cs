@@ -640,7 +640,9 @@ namespace AlbumBrowser
             }
             finally
             {
-                // This restores the controls on success, on abort and on error.
+                // The handler goes with the run, so the long-lived generator keeps none of this
+                // dialog's after it closes. This restores the controls on success, on abort and on error.
+                hgen.CatalogPercentCompleted -= new CatalogPercentCompletedHandler(hgen_CatalogPercentCompleted);
                 genProgress.Visible = false;
                 genProgressLabel.Visible = false;
                 genProgressCancel.Visible = false;
