@@ -97,7 +97,8 @@ namespace AlbumBrowser {
                 string dest = MyMusic.SharedMusoFolder;
 
                 string logFile = Path.Combine(dest, "muso.log");
-                Process.Start(dest);
+                // Mono cannot open a folder through the shell: the log is written all the same.
+                try { Process.Start(dest); } catch (System.ComponentModel.Win32Exception) { }
                 try {
                     LogDebug.ShowElapsed = true;
 

@@ -19,8 +19,8 @@ namespace MP3db
 
     public class AlbumDataManager
     {
-        public static string coverFolder = Path.Combine(MyMusic.SharedMusoFolder, @"covers\");
-        public static string thumbnailFolder = Path.Combine(MyMusic.SharedMusoFolder, "html\\");
+        public static string coverFolder = Path.Combine(MyMusic.SharedMusoFolder, "covers" + Path.DirectorySeparatorChar);
+        public static string thumbnailFolder = Path.Combine(MyMusic.SharedMusoFolder, "html" + Path.DirectorySeparatorChar);
         private static string webServiceUrl = Properties.Settings.Default.NewWebServiceURL;
         public static string AmazonServer = ".co.uk";
         private static string xmlFolder = Path.Combine(MyMusic.SharedMusoFolder, "xml\\");

@@ -16,9 +16,9 @@ namespace MP3db
 {
     public partial class HTMLGenerator
     {
-        public static string musoFolder = MyMusic.SharedMusoFolder + @"\";
-        public static string htmlFolder = Path.Combine(MyMusic.SharedMusoFolder, @"html\");
-        public static string themesFolder = Path.Combine(MyMusic.SharedMusoFolder, @"themes\");
+        public static string musoFolder = MyMusic.SharedMusoFolder + Path.DirectorySeparatorChar;
+        public static string htmlFolder = Path.Combine(MyMusic.SharedMusoFolder, "html" + Path.DirectorySeparatorChar);
+        public static string themesFolder = Path.Combine(MyMusic.SharedMusoFolder, "themes" + Path.DirectorySeparatorChar);
 
         public static bool ReverseArtistSort = false;
 
