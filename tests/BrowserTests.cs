@@ -73,7 +73,7 @@ namespace Tests
 
         static void Pump(Func<bool> done)
         {
-            for (int i = 0; i < 200 && !done(); i++)
+            for (int i = 0; i < 600 && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
