@@ -29,11 +29,12 @@ namespace Tests
         {
             string root = AudioFiles.TempDir("browser");
             MyMusic.SharedMusoFolder = root;
-            HTMLGenerator.musoFolder = root + @"\";
-            HTMLGenerator.htmlFolder = Path.Combine(root, @"html\");
-            HTMLGenerator.themesFolder = Path.Combine(root, @"themes\");
-            AlbumDataManager.coverFolder = Path.Combine(root, @"covers\");
-            AlbumDataManager.thumbnailFolder = Path.Combine(root, @"html\");
+            // with the platform's separator, as the program sets them
+            HTMLGenerator.musoFolder = root + Path.DirectorySeparatorChar;
+            HTMLGenerator.htmlFolder = Path.Combine(root, "html") + Path.DirectorySeparatorChar;
+            HTMLGenerator.themesFolder = Path.Combine(root, "themes") + Path.DirectorySeparatorChar;
+            AlbumDataManager.coverFolder = Path.Combine(root, "covers") + Path.DirectorySeparatorChar;
+            AlbumDataManager.thumbnailFolder = HTMLGenerator.htmlFolder;
             // the themes the program installs beside itself
             CopyFolder(Path.Combine(Path.GetDirectoryName(new Uri(typeof(BrowserTests).Assembly.CodeBase).LocalPath), "themes"), Path.Combine(root, "themes"));
             AlbumBrowser.Properties.Settings s = AlbumBrowser.Properties.Settings.Default;
@@ -156,11 +157,18 @@ namespace Tests
                 Album a = MyMusic._albums.Values.Cast<Album>().Single(x => x.Name == "First Light");
                 List<string> divs = new List<string>();
                 f.hgen.DivContentFetched += (s, e) => { if (e.albumId == a.Id) divs.Add(e.htmlTag + ":" + e.htmContent); };
+                using (System.Drawing.Bitmap art = new System.Drawing.Bitmap(40, 40))
+                {
+                    art.Save(Path.Combine(music, "Alpha", "First Light", "folder.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
                 f.external.GoAlbum(a.Id);
                 Assert.EndsWith("album.html", f.currentPage);
                 Assert.Contains("First Light", Page(f));
-                Pump(() => divs.Any(d => d.StartsWith("tracks:")));
+                Pump(() => divs.Any(d => d.StartsWith("tracks:")) && divs.Any(d => d.StartsWith("cover:")));
                 Assert.Contains(divs, d => d.StartsWith("tracks:") && d.Contains("Dawn 2"));
+                // the cover is looked up in the album's folder and cached with its thumbnail
+                Assert.True(File.Exists(a.NewCoverFileName()));
+                Assert.True(File.Exists(a.NewThumbnailFileName(HTMLGenerator.thumbSize)));
 
                 // the track number opens the track's page
                 Track t = a.Tracks()[1];

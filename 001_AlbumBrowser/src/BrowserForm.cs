@@ -343,6 +343,11 @@ namespace AlbumBrowser
             currentAlbumId = albumId;
             currentTrackId = -1;
             currentArtist = ((Album)MyMusic._albums[albumId]).TitledArtists;
+            // the album page shows a cover only once one is cached: an album not yet searched is looked up
+            if (AlbumDataManager.CoverCached((Album)MyMusic._albums[albumId]) == 0)
+            {
+                AlbumDataManager.GetCover((Album)MyMusic._albums[albumId], true, false, true, Settings.Default.fileSpec, true);
+            }
             ShowPage(hgen.AlbumHTML(albumId));
             hgen.GetAlbumDetail(albumId, -1, 1);
         }
