@@ -141,6 +141,16 @@ namespace Tests
         }
 
         [Fact]
+        public void Catalogue_FirstOpenKeepsTheWebPageFormat()
+        {
+            AlbumBrowser.Properties.Settings.Default.catalogSettings = "";
+            using (CatalogOptions c = new CatalogOptions(null, "", new System.Collections.BitArray(64), 0))
+            {
+                Assert.True(Field<RadioButton>(c, "catHTML").Checked);
+            }
+        }
+
+        [Fact]
         public void Catalogue_HtmlAndXmlWithAndWithoutTheFilterAndCancelled()
         {
             string music;

@@ -697,7 +697,8 @@ namespace AlbumBrowser
                 string[] setting = settingString.Split('|');
                 // Each index must match its position in SaveSettings. The slot at 5 is kept empty
                 // so that later fields do not shift.
-                catHTML.Checked = (setting[0] == "HTML");
+                // without a saved format the web page (the designer's choice) stays
+                catHTML.Checked = (setting[0] != "XML");
                 catXML.Checked = (setting[0] == "XML");
                 catAlbumInfo.Checked = Boolean.Parse(setting[1]);
                 catArtistInfo.Checked = Boolean.Parse(setting[2]);
