@@ -343,10 +343,11 @@ namespace AlbumBrowser
             currentAlbumId = albumId;
             currentTrackId = -1;
             currentArtist = ((Album)MyMusic._albums[albumId]).TitledArtists;
-            // the album page shows a cover only once one is cached: an album not yet searched is looked up
+            // the album page shows a cover only once one is cached: an album not yet searched is
+            // looked up (online only when autoWeb allows)
             if (AlbumDataManager.CoverCached((Album)MyMusic._albums[albumId]) == 0)
             {
-                AlbumDataManager.GetCover((Album)MyMusic._albums[albumId], true, false, true, Settings.Default.fileSpec, true);
+                AlbumDataManager.GetCover((Album)MyMusic._albums[albumId], true, false, true, Settings.Default.fileSpec, Settings.Default.autoWeb);
             }
             ShowPage(hgen.AlbumHTML(albumId));
             hgen.GetAlbumDetail(albumId, -1, 1);
