@@ -17,7 +17,7 @@ namespace AlbumBrowser
         private void InitializeToolsMenu()
         {
             bookmarksMenu = new ToolStripMenuItem("&Bookmarks");
-            bookmarksMenu.DropDownItems.Add("Add Bookmark...");
+            bookmarksMenu.DropDownItems.Add("Add Bookmark...", null, (s, e) => AddBookmark());
             bookmarksMenu.DropDownOpening += (s, e) => ListBookmarks();
             toolsMenu.DropDownItems.AddRange(new ToolStripItem[] {
                 new ToolStripMenuItem("&Options...", null, (s, e) => OpenOptions()),
@@ -139,18 +139,11 @@ namespace AlbumBrowser
             {
                 bookmarksMenu.DropDownItems.RemoveAt(1);
             }
-            bookmarksMenu.DropDownItems[0].Click -= addBookmarkItem_Click;
-            bookmarksMenu.DropDownItems[0].Click += addBookmarkItem_Click;
             foreach (BookmarkDB.BookmarkRow row in MyMusic.bookmarkDatabase.Bookmark.OrderByDescending(r => r.dateCreated))
             {
                 string view = row.url;
                 bookmarksMenu.DropDownItems.Add(row.label, null, (s, e) => GoToView(view));
             }
-        }
-
-        private void addBookmarkItem_Click(object sender, EventArgs e)
-        {
-            AddBookmark();
         }
 
         #endregion
