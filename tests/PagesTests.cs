@@ -166,9 +166,9 @@ namespace Tests
             hgen.ArtistDivContentFetched += other;
             using (new WebServicesStandIn())
             {
-                start();
+                using (new InOrderReports())
+                    start();
                 Assert.True(done.WaitOne(60000));
-                Thread.Sleep(500);
             }
             hgen.DivContentFetched -= album;
             hgen.ArtistDivContentFetched -= other;

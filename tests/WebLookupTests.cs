@@ -92,6 +92,31 @@ namespace Tests
     }
 
     /// <summary>
+    /// Makes background workers started while it is current report their progress in the order
+    /// they make it, as the form's message loop would; without a context the reports reach the
+    /// thread pool in any order, and DONE may overtake the last fragment.
+    /// </summary>
+    public sealed class InOrderReports : SynchronizationContext, IDisposable
+    {
+        readonly SynchronizationContext old = Current;
+
+        public InOrderReports()
+        {
+            SetSynchronizationContext(this);
+        }
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            d(state);
+        }
+
+        public void Dispose()
+        {
+            SetSynchronizationContext(old);
+        }
+    }
+
+    /// <summary>
     /// Covers, album and artist details, Amazon matches and their caches, looked up on the
     /// stand-in's data (stubs/webservices/data.json) for a library of its albums.
     /// </summary>
@@ -264,7 +289,8 @@ namespace Tests
             using (var done = new ManualResetEventSlim())
             {
                 gen.DivContentFetched += (s, e) => { lock (divs) divs[e.htmlTag] = e.htmContent; if (e.htmlTag == "DONE") done.Set(); };
-                gen.GetAlbumDetail(a.Id, t.TrackDatabaseID, 1);
+                using (new InOrderReports())
+                    gen.GetAlbumDetail(a.Id, t.TrackDatabaseID, 1);
                 Assert.True(done.Wait(60000));
             }
             Assert.Equal("Done.", divs["DONE"]);
@@ -296,7 +322,8 @@ namespace Tests
             using (var done = new ManualResetEventSlim())
             {
                 gen.ArtistDivContentFetched += (s, e) => { lock (divs) divs[e.htmlTag] = e.htmContent; if (e.htmlTag == "DONE") done.Set(); };
-                gen.GetArtistDetail("Harbour Lights");
+                using (new InOrderReports())
+                    gen.GetArtistDetail("Harbour Lights");
                 Assert.True(done.Wait(60000));
             }
             Assert.Contains("They formed in 2001", divs["artistInfo"]);
