@@ -14,43 +14,11 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The stand-in SqueezeCenter server (stubs/squeezecenter) on 127.0.0.1, a free port.</summary>
-    public sealed class SqueezeCenterStandIn : IDisposable
+    public sealed class SqueezeCenterStandIn : StandInProcess
     {
-        readonly Process process;
-        public readonly int Port;
-
         public SqueezeCenterStandIn(string playlistsFolder)
+            : base("SqueezeCenter", Path.Combine("squeezecenter", "squeezecenter.py"), "0 \"" + playlistsFolder + "\"")
         {
-            ProcessStartInfo psi = new ProcessStartInfo("python3")
-            {
-                Arguments = "\"" + Path.Combine(RepoRoot(), "stubs", "squeezecenter", "squeezecenter.py") + "\" 0 \"" + playlistsFolder + "\"",
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            process = Process.Start(psi);
-            // first line: "listening on <port>"
-            var line = process.StandardOutput.ReadLineAsync();
-            if (!line.Wait(10000) || line.Result == null)
-            {
-                Dispose();
-                throw new Exception("the SqueezeCenter stand-in did not start");
-            }
-            Port = int.Parse(line.Result.Substring("listening on ".Length));
-        }
-
-        public static string RepoRoot()
-        {
-            string d = AppDomain.CurrentDomain.BaseDirectory;
-            while (d != null && !Directory.Exists(Path.Combine(d, "stubs")))
-                d = Path.GetDirectoryName(d.TrimEnd(Path.DirectorySeparatorChar));
-            return d;
-        }
-
-        public void Dispose()
-        {
-            if (!process.HasExited)
-                process.Kill();
-            process.WaitForExit(5000);
         }
     }
 
@@ -192,7 +160,7 @@ namespace Tests
             {
                 this.name = name;
                 string dir = AudioFiles.TempDir("players");
-                string stubs = Path.Combine(SqueezeCenterStandIn.RepoRoot(), "stubs", "players");
+                string stubs = Path.Combine(StandInProcess.RepoRoot(), "stubs", "players");
                 if (name == Player.WINAMP)
                 {
                     File.Copy(Path.Combine(stubs, "winamp.exe"), Path.Combine(dir, "winamp.exe"));

@@ -18,28 +18,13 @@ namespace Tests
     /// proxy while it runs, and the Amazon endpoint (the MP3db setting NewWebServiceURL).
     /// Its https certificate must be trusted first: stubs/webservices/setup-cert.sh (.ci/run does it).
     /// </summary>
-    public sealed class WebServicesStandIn : IDisposable
+    public sealed class WebServicesStandIn : StandInProcess
     {
-        readonly Process process;
         readonly IWebProxy oldProxy;
-        public readonly int Port;
 
         public WebServicesStandIn()
+            : base("web services", Path.Combine("webservices", "standin.py"), "--port 0")
         {
-            ProcessStartInfo psi = new ProcessStartInfo("python3")
-            {
-                Arguments = "\"" + Path.Combine(RepoRoot(), "stubs", "webservices", "standin.py") + "\" --port 0",
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            process = Process.Start(psi);
-            var line = process.StandardOutput.ReadLineAsync();
-            if (!line.Wait(10000) || line.Result == null)
-            {
-                Dispose();
-                throw new Exception("the web services stand-in did not start");
-            }
-            Port = int.Parse(line.Result.Substring("listening on ".Length));
             oldProxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port, true);
         }
@@ -54,14 +39,6 @@ namespace Tests
             AmazonUrl = "https://localhost:" + Port + "/onca/soap?Service=AWSECommerceService";
             AlbumDataManager.InitAlbumDataManager(".co.uk");
             AmazonUrl = old;
-        }
-
-        static string RepoRoot()
-        {
-            string d = AppDomain.CurrentDomain.BaseDirectory;
-            while (d != null && !Directory.Exists(Path.Combine(d, "stubs", "webservices")))
-                d = Path.GetDirectoryName(d.TrimEnd(Path.DirectorySeparatorChar));
-            return d;
         }
 
         /// <summary>The internal MP3db setting NewWebServiceURL.</summary>
@@ -81,13 +58,11 @@ namespace Tests
             get { return typeof(AlbumDataManager).Assembly.GetType("MP3db.Properties.Settings").GetProperty("Default").GetValue(null); }
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             if (Port > 0)
                 WebRequest.DefaultWebProxy = oldProxy;
-            if (!process.HasExited)
-                process.Kill();
-            process.WaitForExit(5000);
+            base.Dispose();
         }
     }
 
