@@ -386,7 +386,7 @@ namespace Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", null);
+                Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", TestMusicFolder.Music);
             }
         }
 
@@ -410,7 +410,7 @@ namespace Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", null);
+                Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", TestMusicFolder.Music);
             }
 
             Assert.Equal(new[] { "$OTHERS (4).m3u" }, Directory.GetFiles(folder).Select(Path.GetFileName).ToArray());
