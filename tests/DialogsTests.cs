@@ -141,6 +141,26 @@ namespace Tests
         }
 
         [Fact]
+        public void Options_SaveStopsTheQueueFromBeforeAndTheTagStripTakesANewTag()
+        {
+            string music;
+            BrowserTests.NewLibrary(out music);
+            using (BrowserForm f = new BrowserForm())
+            {
+                System.Threading.Thread worker = Field<System.Threading.Thread>(f.queue, "worker");
+                WhenShown<Options>(o =>
+                {
+                    ((TextBox)o.Controls.Find("tag48label", true)[0]).Text = "Rainy Day";
+                    ((CheckBox)o.Controls.Find("tag48", true)[0]).Checked = true;
+                    o.GetType().GetMethod("lnkSaveOptions_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, null });
+                });
+                Assert.Equal(DialogResult.OK, f.OpenOptions());
+                Assert.True(worker.Join(5000));
+                Assert.Contains(Field<ToolStrip>(f, "tagStrip").Items.Cast<ToolStripItem>(), i => i.Text == "Rainy Day");
+            }
+        }
+
+        [Fact]
         public void Catalogue_FirstOpenKeepsTheWebPageFormat()
         {
             AlbumBrowser.Properties.Settings.Default.catalogSettings = "";

@@ -192,8 +192,10 @@ namespace Tests
             AudioFiles.MakeMp3(Path.Combine(kept, "Watched", "01 New.mp3"), "Artist", "Watched", "New", 1);
             Options f = Open();
             Watches.WatchFoldersDataTable folders = (Watches.WatchFoldersDataTable)C<DataGridView>(f, "dataGridView1").DataSource;
+            folders.Rows.Add(new object[] { null });
             folders.Rows.Add(new object[] { kept });
             Save(f);
+            Assert.Empty(MP3Scanner.MusicFolders.WatchFolders.Select("Folder IS NULL"));
 
             Watches.WatchFoldersRow r = null;
             foreach (Watches.WatchFoldersRow w in MP3Scanner.MusicFolders.WatchFolders.Rows)

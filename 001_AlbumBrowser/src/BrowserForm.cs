@@ -230,6 +230,19 @@ namespace AlbumBrowser
             ratingBox.SelectedIndex = 0;
             fullAlbumsButton.Checked = fullOnly;
 
+            BuildPlayerMenuAndTagStrip();
+            BuildHierarchyTree();
+        }
+
+        /// <summary>
+        /// The tag strip (a button per tag in use, none checked) and the Player menu (an item per
+        /// player ticked in Options), made anew: at the start and after Options is saved.
+        /// </summary>
+        private void BuildPlayerMenuAndTagStrip()
+        {
+            Settings s = Settings.Default;
+            tags.SetAll(false);
+            tagStrip.Items.Clear();
             foreach (TagDB.TagsRow tr in MyMusic.TagDatabase.Tags.Rows)
             {
                 if (tr.TagInUse)
@@ -242,6 +255,7 @@ namespace AlbumBrowser
                 }
             }
 
+            playerMenu.DropDownItems.Clear();
             foreach (KeyValuePair<string, bool> p in new[] {
                 new KeyValuePair<string, bool>("WINAMP", s.playerWinamp), new KeyValuePair<string, bool>("ITUNES", s.playerItunes),
                 new KeyValuePair<string, bool>("SQUEEZEBOX", s.playerSS), new KeyValuePair<string, bool>("FOOBAR", s.playerFoobar) })
@@ -254,7 +268,6 @@ namespace AlbumBrowser
                     playerMenu.DropDownItems.Add(mi);
                 }
             }
-            BuildHierarchyTree();
         }
 
         private void SaveView()

@@ -354,11 +354,12 @@ namespace AlbumBrowser
             showSplash.Checked = s.showSplash;
         }
 
-        // the grid's empty new row is not kept
+        // the grid's empty new row is not kept (under Mono the grid may stand on its new row while
+        // the row typed before it is still the current edit: that one is kept)
         private void endEdit(DataGridView grid)
         {
             grid.EndEdit();
-            if (grid.CurrentRow == null || grid.CurrentRow.IsNewRow)
+            if (grid.CurrentRow == null || grid.CurrentRow.IsNewRow && grid.CurrentRow.Index == BindingContext[grid.DataSource].Position)
             {
                 BindingContext[grid.DataSource].CancelCurrentEdit();
             }
@@ -445,10 +446,14 @@ namespace AlbumBrowser
                 s.artistFont, s.artistFontSize, s.artistCase,
                 s.albumFont, s.albumFontSize, s.albumCase);
 
-            // a new folder is scanned with its subfolders
-            foreach (Watches.WatchFoldersRow r in MP3Scanner.MusicFolders.WatchFolders.Rows)
+            // a new folder is scanned with its subfolders; a row without a folder is dropped
+            foreach (Watches.WatchFoldersRow r in MP3Scanner.MusicFolders.WatchFolders.Select())
             {
-                if (r.RowState != DataRowState.Deleted)
+                if (r.IsFolderNull() || r.Folder.Trim() == "")
+                {
+                    r.Delete();
+                }
+                else
                 {
                     if (r.IsIncludeNull())
                     {
