@@ -180,6 +180,53 @@ namespace Tests
         }
 
         [Fact]
+        public void Rating_AStarClickRatesTheTrackUnderTheMouse_TheFilterAndTheNextStartSeeIt()
+        {
+            string music;
+            NewLibrary(out music);
+            using (BrowserForm f = new BrowserForm())
+            {
+                Album a = MyMusic._albums.Values.Cast<Album>().Single(x => x.Name == "First Light");
+                f.ShowAlbum(a.Id);
+                f.external.setTrack(a.Tracks()[0].TrackDatabaseID);
+                f.external.clickRating(10);
+                f.minRating = 10;
+                f.ShowAlbums();
+                Assert.Contains("First Light", Page(f));
+                Assert.DoesNotContain("Night Songs", Page(f));
+
+                BrowserForm.LoadLibrary();
+                Assert.Equal(10, MyMusic._tracks.Values.Cast<Track>().Single(t => t.Name == "Dawn 1").Rating);
+            }
+        }
+
+        [Fact]
+        public void Tags_AlbumPageTagTagsEveryTrack_ATrackTagOnlyTheTrackUnderTheMouse_TheFilterAndTheNextStartSeeThem()
+        {
+            string music;
+            NewLibrary(out music);
+            using (BrowserForm f = new BrowserForm())
+            {
+                Album a = MyMusic._albums.Values.Cast<Album>().Single(x => x.Name == "First Light");
+                f.ShowAlbum(a.Id);
+                f.external.clickTag(2, 1);
+                Assert.All(a.Tracks(), t => Assert.True(t.GetTags()[1]));
+                f.ShowAlbum(a.Id);
+                Assert.Contains("id='tag2' class='tagOn'", Page(f));
+                f.external.setTrack(a.Tracks()[0].TrackDatabaseID);
+                f.external.clickTrackTag(2, 0);
+                f.tags[1] = true;
+                f.ShowAlbums();
+                Assert.Contains("First Light", Page(f));
+                Assert.DoesNotContain("Night Songs", Page(f));
+
+                BrowserForm.LoadLibrary();
+                Assert.False(MyMusic._tracks.Values.Cast<Track>().Single(t => t.Name == "Dawn 1").GetTags()[1]);
+                Assert.True(MyMusic._tracks.Values.Cast<Track>().Single(t => t.Name == "Dawn 2").GetTags()[1]);
+            }
+        }
+
+        [Fact]
         public void Play_AlbumDiscTrackAndArtistQueueReachThePlayer()
         {
             string music;

@@ -259,6 +259,55 @@ namespace AlbumBrowser
 
         #endregion
 
+        #region ratings and tags
+
+        /// <summary>
+        /// A star click: the rating (0-10) of the track under the mouse.
+        /// </summary>
+        public void clickRating(int rating)
+        {
+            Change(HoverTracks(), t => t.Rating = (short)rating);
+        }
+
+        /// <summary>
+        /// A track's tag on the album page, now on (1) or off, for the track under the mouse.
+        /// </summary>
+        public void clickTrackTag(int tagNo, int on)
+        {
+            Change(HoverTracks(), t => t.SetTagNo((short)tagNo, on == 1));
+        }
+
+        /// <summary>
+        /// A tag of the page's tag block, now on (1) or off: for the track on show, or for every
+        /// track of the album on show.
+        /// </summary>
+        public void clickTag(int tagNo, int on)
+        {
+            Track[] shown = form.currentTrackId > -1 && MyMusic._tracks.ContainsKey(form.currentTrackId) ? new[] { (Track)MyMusic._tracks[form.currentTrackId] }
+                : MyMusic._albums.ContainsKey(form.currentAlbumId) ? ((Album)MyMusic._albums[form.currentAlbumId]).Tracks() : new Track[0];
+            Change(shown, t => t.SetTagNo((short)tagNo, on == 1));
+        }
+
+        Track[] HoverTracks()
+        {
+            return hoverTrack > -1 && MyMusic._tracks.ContainsKey(hoverTrack) ? new[] { (Track)MyMusic._tracks[hoverTrack] } : new Track[0];
+        }
+
+        /// <summary>
+        /// Changes the tracks and saves the library, so that the next page, the filters and the
+        /// next start show the change.
+        /// </summary>
+        void Change(Track[] tracks, Action<Track> change)
+        {
+            foreach (Track t in tracks)
+            {
+                change(t);
+            }
+            MyMusic.SaveMusicDB(true);
+        }
+
+        #endregion
+
         #region playing
 
         public void PlayAlbum(string albumId, int enqueue)

@@ -520,7 +520,9 @@ namespace AlbumBrowser
             foreach (KeyValuePair<string, List<Album>> v in values)
             {
                 string text = v.Key.StartsWith("Album Score: ") ? HTMLGenerator.formatScoreHierarchical(v.Key.Replace("Album Score: ", "")) : v.Key;
-                TreeNode node = new TreeNode(string.Format("{0} ({1})", text, v.Value.Count));
+                // the albums the page shows: with Full Albums on, only full albums
+                int shown = v.Value.Count(a => !fullOnly || a._albumCategory != Album.AlbumCategory.NonAlbum && a._albumCategory != Album.AlbumCategory.NonQualifyingAlbum);
+                TreeNode node = new TreeNode(string.Format("{0} ({1})", text, shown));
                 node.Name = v.Key;
                 node.Tag = v.Value;
                 nodes.Add(node);
@@ -634,6 +636,7 @@ namespace AlbumBrowser
                 return;
             }
             fullOnly = fullAlbumsButton.Checked;
+            BuildHierarchyTree();
             ShowAlbums();
         }
 

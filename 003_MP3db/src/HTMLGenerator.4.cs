@@ -648,6 +648,9 @@
         if (!MyMusic.UseTags)
           return "";
         string html = tagHtml;
+        for (int i = 0; i < ba.Length; i++)
+          if (ba[i])
+            html = html.Replace("id='tag" + (i + 1) + "' class='tagOff'", "id='tag" + (i + 1) + "' class='tagOn'");
         return html;
       }
 

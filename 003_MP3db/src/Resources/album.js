@@ -78,12 +78,16 @@ function dehiliteTag(img) {
     $(img).removeClass('tagHilite');
 }
 
+// the program takes each change: the tag number from the image's id, 1 when it is now on
 function toggleTag(img, n) {
     $(img).toggleClass('tagOn').toggleClass('tagOff');
+    window.external.clickTag(parseInt(img.id.replace('tag', ''), 10), $(img).hasClass('tagOn') ? 1 : 0);
 }
 
 function toggleTagTrack(img, n) {
-    toggleTag(img, n);
+    $(img).toggleClass('tagOn').toggleClass('tagOff');
+    setTrackOf(img);
+    window.external.clickTrackTag(parseInt(img.id.replace('trackTag', ''), 10), $(img).hasClass('tagOn') ? 1 : 0);
 }
 
 // star images are 80 pixels wide: 8 pixels per half star
@@ -92,6 +96,16 @@ function setRating(img) {
     var x = e && e.offsetX != null ? e.offsetX : 0;
     var rating = Math.min(10, Math.max(0, Math.ceil(x / 8)));
     img.src = 'star' + rating + '.png';
+    setTrackOf(img);
+    window.external.clickRating(rating);
+}
+
+// the track a star or tag image is on becomes the track under the mouse: its row 'track<id>'
+// (the name's mouseout has unset it) or, on the track page, the stars 'npstars<id>'
+function setTrackOf(img) {
+    var m = /(\d+)$/.exec($(img).closest('.track, .widetrack, [id^=npstars]').attr('id') || '');
+    if (m)
+        window.external.setTrack(parseInt(m[1], 10));
 }
 
 // the tracks of one album on the artist page
