@@ -69,7 +69,7 @@ function ClickLinkExternal(a) {
     return ClickLink(a);
 }
 
-// tags and ratings (shown on the page)
+// tags and ratings: shown on the page and handed to the program
 function hiliteTag(img) {
     $(img).addClass('tagHilite');
 }
