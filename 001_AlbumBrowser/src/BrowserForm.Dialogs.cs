@@ -39,7 +39,6 @@ namespace AlbumBrowser
                 if (result == DialogResult.OK)
                 {
                     hgen.AlbumsInSet = Settings.Default.AlbumsInSet;
-                    queue.Dispose();
                     StartPlayer();
                     BuildPlayerMenuAndTagStrip();
                     BuildHierarchyTree();

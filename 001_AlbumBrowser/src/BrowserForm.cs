@@ -668,17 +668,21 @@ namespace AlbumBrowser
             {
                 other.Checked = other == mi;
             }
-            queue.Dispose();
             StartPlayer();
             s.Save();
         }
 
         /// <summary>
-        /// The player of the settings, and the queue that hands it tracks one by one.
+        /// The player of the settings, and the queue that hands it tracks one by one (the queue
+        /// before it is stopped).
         /// </summary>
         private void StartPlayer()
         {
             Settings s = Settings.Default;
+            if (queue != null)
+            {
+                queue.Dispose();
+            }
             player = new Player(s.currentPlayer, s.foobarPath, s.ssHost, s.ssPort, s.ssPlayer);
             player.PlayerError += player_PlayerError;
             queue = new ProducerConsumerQueue(player);
