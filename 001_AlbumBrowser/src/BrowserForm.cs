@@ -521,7 +521,7 @@ namespace AlbumBrowser
             {
                 string text = v.Key.StartsWith("Album Score: ") ? HTMLGenerator.formatScoreHierarchical(v.Key.Replace("Album Score: ", "")) : v.Key;
                 // the albums the page shows: with Full Albums on, only full albums
-                int shown = v.Value.Count(a => !fullOnly || a._albumCategory != Album.AlbumCategory.NonAlbum && a._albumCategory != Album.AlbumCategory.NonQualifyingAlbum);
+                int shown = v.Value.Count(a => !fullOnly || FullAlbum(a));
                 TreeNode node = new TreeNode(string.Format("{0} ({1})", text, shown));
                 node.Name = v.Key;
                 node.Tag = v.Value;
@@ -531,6 +531,14 @@ namespace AlbumBrowser
                     AddHierarchyLevel(node.Nodes, v.Value, level + 1);
                 }
             }
+        }
+
+        /// <summary>
+        /// An album that a node's page shows with Full Albums on (the others are its other albums).
+        /// </summary>
+        static bool FullAlbum(Album a)
+        {
+            return a._albumCategory != Album.AlbumCategory.NonAlbum && a._albumCategory != Album.AlbumCategory.NonQualifyingAlbum;
         }
 
         /// <summary>
@@ -546,13 +554,13 @@ namespace AlbumBrowser
             hierarchyGroup = new Group(GroupCollection.GroupField.Hierarchical, node.Name, node.FullPath);
             foreach (Album a in (List<Album>)node.Tag)
             {
-                if (a._albumCategory == Album.AlbumCategory.NonAlbum || a._albumCategory == Album.AlbumCategory.NonQualifyingAlbum)
+                if (FullAlbum(a))
                 {
-                    hierarchyGroup.OtherAlbums.Add(a);
+                    hierarchyGroup.Albums.Add(a);
                 }
                 else
                 {
-                    hierarchyGroup.Albums.Add(a);
+                    hierarchyGroup.OtherAlbums.Add(a);
                 }
             }
             pageNo = Settings.Default.AlbumsInSet > 0 ? 1 : 0;
