@@ -113,17 +113,19 @@ namespace CustomControlLibrary
             Image = bimage;
         }
         /// <summary>
-        /// The base handlers are not called in this or the next override, so MouseDown and MouseUp
-        /// subscribers are not raised.
+        /// The base handlers are called in this and the next override, so MouseDown and MouseUp
+        /// subscribers are raised.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             Image = image3;
+            base.OnMouseDown(e);
         }
         protected override void OnMouseUp(MouseEventArgs e)
         {
             // Releasing goes back to the hover image, since the pointer is still over the button.
             Image = image2;
+            base.OnMouseUp(e);
         }
         protected override void Dispose(bool disposing)
         {
