@@ -71,8 +71,12 @@ namespace CustomControlLibrary
                 var gradRectangle = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width, _h <= 0 ? this.ClientRectangle.Height / 2 - 1 : _h);
                 // Alpha 100 of 255 keeps the top colour partly see-through at the lower edge of
                 // the highlight, so the bottom colour shows through.
-                backgroundBrush = new LinearGradientBrush(gradRectangle, _topColor, Color.FromArgb(100, _topColor), 90.0F);
-                graphics.FillRectangle(backgroundBrush, gradRectangle);
+                if (gradRectangle.Height > 0)
+                {
+                    backgroundBrush.Dispose();
+                    backgroundBrush = new LinearGradientBrush(gradRectangle, _topColor, Color.FromArgb(100, _topColor), 90.0F);
+                    graphics.FillRectangle(backgroundBrush, gradRectangle);
+                }
             }
 
             // The pen width is the BorderWidth property and is used unchecked, so a zero or
