@@ -18,7 +18,7 @@ namespace CustomControlLibrary
         /// </summary>
         private bool focus;
         /// <summary>
-        /// Never assigned in the shown code, so DefaultSize measures with a null font.
+        /// Never assigned in the shown code; DefaultSize falls back to Font while it is null.
         /// </summary>
         private Font useFont;
         /// <summary>
@@ -238,7 +238,7 @@ namespace CustomControlLibrary
             get
             {
                 Graphics g = CreateGraphics();
-                int w = (int)g.MeasureString(this.Text, this.useFont).Width;
+                int w = (int)g.MeasureString(this.Text, this.useFont ?? this.Font).Width;
                 return new Size(w + 30, 22);
             }
         }
