@@ -304,7 +304,7 @@ namespace CustomControlLibrary
                     Rectangle r = cell.DataGridView.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, true);
 
                     Width = r.Width - Margin.Right - Margin.Left;
-                    Location = new Point(r.X + Margin.Left, r.Bottom + Margin.Top + cell.DataGridView.Top);
+                    Location = new Point(r.X + Margin.Left + cell.DataGridView.Left, r.Bottom + Margin.Top + cell.DataGridView.Top);
 
 
                 }
@@ -367,7 +367,7 @@ namespace CustomControlLibrary
         {
 
             
-            if (e.KeyCode == Keys.Down && matches != null && cursorLine < matches.Count)
+            if (e.KeyCode == Keys.Down && Visible && matches != null && cursorLine < matches.Count)
             {
                 cursorLine++;
                 hiliteLine(cursorLine);
