@@ -167,7 +167,7 @@ namespace CustomControlLibrary
 
                 // Text ending in "(...)" has the part in brackets drawn as a rounded badge at the
                 // right edge. Text that starts with "(" is drawn plainly.
-                if (e.Node.Text.Trim().EndsWith(")") && !e.Node.Text.Trim().StartsWith("("))
+                if (e.Node.Text.Trim().EndsWith(")") && !e.Node.Text.Trim().StartsWith("(") && e.Node.Text.Contains("("))
                 {
                     var rc = e.Node.Text.LastIndexOf(")");
                     var lc = e.Node.Text.LastIndexOf("(");
