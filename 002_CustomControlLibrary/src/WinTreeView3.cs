@@ -191,7 +191,7 @@ namespace CustomControlLibrary
 				// A trailing "(...)" is shown as a rounded badge at the right edge. Text that
 				// starts with "(" is excluded, so a label made of nothing but brackets is drawn as
 				// plain text.
-				if (e.Node.Text.Trim().EndsWith(")") && !e.Node.Text.Trim().StartsWith("("))
+				if (e.Node.Text.Trim().EndsWith(")") && !e.Node.Text.Trim().StartsWith("(") && e.Node.Text.Contains("("))
 				{
 					int end = e.Node.Text.LastIndexOf(")");
 					int last = e.Node.Text.LastIndexOf("(");
@@ -391,6 +391,7 @@ namespace CustomControlLibrary
 				{
 					//Then clear selection
 					SelectedNodes.Clear();
+					SelectedNodes.Add(e.Node);
 				}
 
 				//Is selectedNodes is anything but current type of node then clear
