@@ -168,7 +168,7 @@ namespace MP3db {
 		}
 		/// <summary>
 		/// Group fields without a case, such as NoGrouping, leave the comparer null, and the list
-		/// is then sorted by the elements' default comparison.
+		/// is then left in its current order.
 		/// </summary>
 		public void Sort(GroupField groupField) {
 			IComparer comparer = null;
@@ -200,7 +200,7 @@ namespace MP3db {
 			}
 			// Sorting InnerList directly bypasses CollectionBase change notifications; the key
 			// lookup table is unaffected since order does not matter there.
-			this.InnerList.Sort(comparer);
+			if (comparer != null) this.InnerList.Sort(comparer);
 		}
 		public void Sort(AlbumCollection.SortField sortField) {
 			IComparer comparer = null;
