@@ -312,6 +312,13 @@ namespace Tests
                 Assert.Equal(new[] { "Karl Player", "Con Ductor" }, MyMusic.AllItems(suites.OtherContributors));
                 Assert.Equal(";Baroque;", suites.ClassicalPeriods);
                 Assert.Equal(";GER;", suites.ClassicalCountries);
+                // A leading '-' excludes the period or country, for an album and for its tracks.
+                Assert.True(HTMLGenerator.AlbumFiltered(suites, "Period:Baroque", null, 0));
+                Assert.False(HTMLGenerator.AlbumFiltered(suites, "-Period:Baroque", null, 0));
+                Assert.False(HTMLGenerator.AlbumFiltered(suites, "-Country:GER", null, 0));
+                Track fugue = (Track)MyMusic._tracks[c1.TrackID];
+                Assert.False(new HTMLGenerator("Light").TrackFiltered(fugue, "-Period:Baroque", null, 0));
+                Assert.False(new HTMLGenerator("Light").TrackFiltered(fugue, "-Country:GER", null, 0));
                 Assert.Equal(new[] { "Suites" }, Names(MyMusic._artistGroups.FindGroup(MyMusic.ArtistKey("Karl Player")).Albums));
                 Assert.Equal(new[] { "Suites" }, Names(MyMusic._composerGroups.FindGroup(MyMusic.ArtistKey("Johann Sebastian Bach")).Albums));
             }

@@ -471,6 +471,7 @@ namespace MP3db
 					bool isAMatch = false;
 					string[] andCriteria = orCriterion.Split(new char[] { ' ', '+' }, StringSplitOptions.RemoveEmptyEntries);
 					bool andCriteriaMatch = true;
+					bool excluded = false;
 					foreach (string andCriterion in andCriteria)
 					{
 						string searchText = andCriterion.TrimStart(new char[] { '-' }).Replace('~', ' ');
@@ -491,18 +492,18 @@ namespace MP3db
 						// "Period:" is tried only when the plain match failed. The period name is
 						// wrapped in item separators so it must match a whole listed item rather
 						// than part of one.
-						if (!currentCriteriaMatch && andCriterion.StartsWith("Period:"))
+						if (!currentCriteriaMatch && andCriterion.TrimStart(new char[] { '-' }).StartsWith("Period:"))
 						{
-							if (a.ClassicalPeriods.ContainsIgnoreCase(MyMusic.ItemSeparator[0].ToString() + andCriterion.Replace("Period:", "") + MyMusic.ItemSeparator[0].ToString()))
+							if (a.ClassicalPeriods.ContainsIgnoreCase(MyMusic.ItemSeparator[0].ToString() + andCriterion.TrimStart(new char[] { '-' }).Replace("Period:", "") + MyMusic.ItemSeparator[0].ToString()))
 							{
 								currentCriteriaMatch = true;
 							}
 						}
-						if (!currentCriteriaMatch && andCriterion.StartsWith("Country:"))
+						if (!currentCriteriaMatch && andCriterion.TrimStart(new char[] { '-' }).StartsWith("Country:"))
 						{
 							// Item separators are stripped from the album's country list before
 							// the case-insensitive whole-string comparison.
-							if (string.Compare(a.ClassicalCountries.Replace(MyMusic.ItemSeparator[0].ToString(), ""), andCriterion.Replace("Country:", ""), true) == 0)
+							if (string.Compare(a.ClassicalCountries.Replace(MyMusic.ItemSeparator[0].ToString(), ""), andCriterion.TrimStart(new char[] { '-' }).Replace("Country:", ""), true) == 0)
 							{
 								currentCriteriaMatch = true;
 							}
@@ -512,6 +513,7 @@ namespace MP3db
 						if (andCriterion.StartsWith("-"))
 						{
 							currentCriteriaMatch = !currentCriteriaMatch;
+							excluded = excluded || !currentCriteriaMatch;
 						}
 						if (!currentCriteriaMatch)
 						{
@@ -519,10 +521,11 @@ namespace MP3db
 						}
 					}
 					isAMatch = andCriteriaMatch;
-					if (!isAMatch)
+					if (!isAMatch && !excluded)
 					{
-						// DeepSearch is tried only when the album-level terms fail, and it
-						// receives the raw terms, including any leading '-'.
+						// DeepSearch is tried only when the album-level terms fail and the album
+						// holds no excluded term, and it receives the raw terms, including any
+						// leading '-'.
 						isAMatch = a.DeepSearch(andCriteria);
 					}
 					if (isAMatch)
@@ -668,18 +671,18 @@ namespace MP3db
 						(!t.TrackRow.IsAlbumSubheaderNull() && t.TrackRow.AlbumSubheader.ContainsIgnoreCase(searchText)) ||
 						(!t.TrackRow.IsDiskSubheaderNull() && t.TrackRow.DiskSubheader.ContainsIgnoreCase(searchText)) ||
 						(string.Compare(string.Format("Decade:{0}'s", t.Year - (t.Year % 10)), searchText, true) == 0));
-						if (!currentCriteriaMatch && andCriterion.StartsWith("Period:"))
+						if (!currentCriteriaMatch && andCriterion.TrimStart(new char[] { '-' }).StartsWith("Period:"))
 						{
-							if (t.ClassicalPeriods.ContainsIgnoreCase(MyMusic.ItemSeparator[0].ToString() + andCriterion.Replace("Period:", "") + MyMusic.ItemSeparator[0].ToString()))
+							if (t.ClassicalPeriods.ContainsIgnoreCase(MyMusic.ItemSeparator[0].ToString() + andCriterion.TrimStart(new char[] { '-' }).Replace("Period:", "") + MyMusic.ItemSeparator[0].ToString()))
 							{
 								currentCriteriaMatch = true;
 							}
 						}
-						if (!currentCriteriaMatch && andCriterion.StartsWith("Country:"))
+						if (!currentCriteriaMatch && andCriterion.TrimStart(new char[] { '-' }).StartsWith("Country:"))
 						{
 							// Unlike the album check, the track's single country is compared
 							// directly without removing separators.
-							if (string.Compare(t.ClassicalCountry, andCriterion.Replace("Country:", ""), true) == 0)
+							if (string.Compare(t.ClassicalCountry, andCriterion.TrimStart(new char[] { '-' }).Replace("Country:", ""), true) == 0)
 							{
 								currentCriteriaMatch = true;
 							}
