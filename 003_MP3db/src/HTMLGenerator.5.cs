@@ -394,6 +394,7 @@ namespace MP3db
         private void artistWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             LogDebug.WriteLine("artistWorker_DoWork ");
+            BackgroundWorker artistWorker = (BackgroundWorker)sender;
 
             if (artistWorker.CancellationPending)
             {
@@ -500,6 +501,10 @@ namespace MP3db
         private void artistWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             LogDebug.WriteLine(". artistWorker progress " + e.ProgressPercentage + "%");
+            if (sender != artistWorker || ((BackgroundWorker)sender).CancellationPending)
+            {
+                return;
+            }
             object[] args = e.UserState as object[];
 
             ArtistDivContentEventArgs r = new ArtistDivContentEventArgs();
