@@ -757,7 +757,7 @@ namespace MP3db
                 if (CatalogGenerationCancel)
                 {
                     CatalogPercentCompleted(this, new ProgressEventArgs(lastPcDone, "Aborted"));
-                    // This exception, like any other here, is swallowed by the empty catch below.
+                    // This exception is swallowed by the catch below, while other failures are rethrown.
                     // The caller learns of an abort only through the "Aborted" progress event.
                     // That call does not check s for null.
                     throw new Exception("Aborted");
@@ -769,6 +769,7 @@ namespace MP3db
             }
             catch (Exception)
             {
+                if (!CatalogGenerationCancel) throw;
             }
         }
 
