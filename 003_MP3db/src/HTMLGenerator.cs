@@ -257,9 +257,15 @@ namespace MP3db
 					artFont = "Tahoma";
 				if (string.IsNullOrEmpty(titleFont))
 					titleFont = "Tahoma";
-				Imaging.Fit2TextMultiLineIntelligent(a.TitledArtists, new Font(titleFont,16), new System.Drawing.SolidBrush(artist_col), a.Name, new Font(artFont,16), new System.Drawing.SolidBrush(title_col), g, rect);
+				using (Font titleF = new Font(titleFont, 16), artF = new Font(artFont, 16))
+				using (SolidBrush artistB = new System.Drawing.SolidBrush(artist_col), titleB = new System.Drawing.SolidBrush(title_col))
+					Imaging.Fit2TextMultiLineIntelligent(a.TitledArtists, titleF, artistB, a.Name, artF, titleB, g, rect);
+				g.Dispose();
+				Image source = image;
 				image = AlbumDataManager.GenerateMusoThumbnail(image);
 				image.Save(path, ImageFormat.Png);
+				image.Dispose();
+				source.Dispose();
 				return path;
 			}
 			catch (Exception)
