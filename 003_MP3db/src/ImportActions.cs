@@ -21,6 +21,8 @@ namespace MP3db
         {
             try
             {
+                lookupFields.Clear();
+                customTagsRegistered = false;
                 // Custom tags are numbered 1 to 15 in the database and stored in slots 0 to 14. An
                 // unmapped number clears its slot.
                 for (int k = 0; k < 15; k++)
