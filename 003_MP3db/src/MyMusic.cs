@@ -2145,14 +2145,13 @@ namespace MP3db
                                 r.Title = SongTitle;
                             }
                         }
-                        // Throws if Comments is null, since Replace runs first; the catch counts
-                        // the song as not updated.
-                        if ((r.IsCommentNull() ? "" : r.Comment) != (Comments.Replace("\0","").Trim())) // some iTunes lists have chr(0) in comments so stop it going into database as it cannot be read back
+                        // A null Comments is treated as an empty string.
+                        if ((r.IsCommentNull() ? "" : r.Comment) != (Comments == null ? "" : Comments.Replace("\0","").Trim())) // some iTunes lists have chr(0) in comments so stop it going into database as it cannot be read back
                         {
                             if (updateType == 2 || r.IsCommentNull() || r.Comment == "" || ia != null && ia.FieldMapped("Comment"))
                             {
                                 upd += " comments=...";
-                                r.Comment = Comments.Replace("\0","").Trim();
+                                r.Comment = Comments == null ? "" : Comments.Replace("\0","").Trim();
                             }
                         }
                         // A nonzero disc number replaces the stored one only when that is empty or
