@@ -76,11 +76,11 @@ namespace MP3db
 				log.WriteLine("FileTypes: " + fileTypes);
 				mdb = MyMusic.MusicDatabase;
 				MyMusic.ResetStats();
-				// Tag writing is suspended during the bulk import and resumed afterwards; an
-				// exception in ParseLibrary skips the resume.
+				// Tag writing is suspended during the bulk import and resumed afterwards, even
+				// when ParseLibrary throws.
 				MyMusic.SuspendUpdateID3();
-				ParseLibrary();
-				MyMusic.ResumeUpdateID3();
+				try { ParseLibrary(); }
+				finally { MyMusic.ResumeUpdateID3(); }
 				log.WriteLine(string.Format("{0} songs parsed", MyMusic.SongsScanned));
 				log.WriteLine(string.Format("{0} new songs added", MyMusic.SongsAdded));
 				log.WriteLine(string.Format("{0} songs updated", MyMusic.SongsUpdated));
@@ -939,8 +939,8 @@ namespace MP3db
 		}
 
 		/// <summary>
-		/// Lookup is by name across the whole library, not under parentFolder, so a same-named
-		/// playlist elsewhere is returned. Any COM error yields null with created false.
+		/// Lookup is by name; when parentFolder is given, only a playlist whose parent has that
+		/// folder's name is returned. Any COM error yields null with created false.
 		/// </summary>
 		private IITUserPlaylist GetFolderOrPlaylist(IITUserPlaylist parentFolder, string fpName, bool isFolder, bool createIfNotExists, out bool created)
 		{
@@ -950,6 +950,19 @@ namespace MP3db
 			try
 			{
 				IITUserPlaylist outPl = (IITUserPlaylist)iTunesApp.LibrarySource.Playlists.get_ItemByName(fpName);
+				if (outPl != null && parentFolder != null && (outPl.Parent == null || outPl.Parent.Name != parentFolder.Name))
+				{
+					outPl = null;
+					foreach (IITPlaylist p in iTunesApp.LibrarySource.Playlists)
+					{
+						IITUserPlaylist up = p as IITUserPlaylist;
+						if (up != null && up.Name == fpName && up.Parent != null && up.Parent.Name == parentFolder.Name)
+						{
+							outPl = up;
+							break;
+						}
+					}
+				}
 				if (outPl != null)
 					return outPl;
 
