@@ -39,7 +39,10 @@ namespace PivotViewer
         {
             if (((FilterButton)sender).IsChecked == true)
             {
-                _tickedButtons.Add((FilterButton)sender);
+                if (!_tickedButtons.Contains((FilterButton)sender))
+                {
+                    _tickedButtons.Add((FilterButton)sender);
+                }
             }
             else
             {
