@@ -17,6 +17,7 @@ namespace Tests
             w.Label = "Blue Note";
             w.RatingBase100 = 80;
             w.PlayCount = 3;
+            w.LastPlayed = new System.DateTime(2024, 5, 6, 7, 8, 9);
             w.SetExtendedTag("BAND", "The Band");
             Assert.True(w.IsChanged);
             w.Save();
@@ -26,6 +27,7 @@ namespace Tests
             Assert.Equal("Blue Note", r.Label);
             Assert.Equal(80, r.RatingBase100);
             Assert.Equal(3, r.PlayCount);
+            Assert.Equal(new System.DateTime(2024, 5, 6, 7, 8, 9), r.LastPlayed);
             Assert.Equal("The Band", r.GetExtendedTag("BAND"));
             Assert.False(r.IsChanged);
         }

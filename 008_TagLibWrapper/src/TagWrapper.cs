@@ -449,10 +449,9 @@ namespace TagLibWrapper
                 string lp = getExtendedTag("LAST_PLAYED");
                 DateTime.TryParse(lp, out lastPlayed);
 
-                // The date is only written when the tag already holds a parseable date; if
-                // LAST_PLAYED is absent or unparseable, lastPlayed stays DateTime.MinValue and the
-                // new value is dropped without setting changed.
-                if (value != null && value != lastPlayed && lastPlayed != DateTime.MinValue)
+                // If LAST_PLAYED is absent or unparseable, lastPlayed stays DateTime.MinValue and
+                // the new value is written as the first date.
+                if (value != null && value != lastPlayed)
                 {
                     setExtendedTag("LAST_PLAYED", value.Value.ToString("yyyy-MM-dd HH:mm:ss"));
                     Trace.WriteLine(String.Format(". set LastPlayed={0}", value));
