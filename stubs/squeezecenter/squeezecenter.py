@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for a SqueezeCenter (Squeezebox) server's command-line interface (CLI).
 
-It speaks the text CLI over TCP on 127.0.0.1 that the SlimServer client (007_SlimServer) sends:
+It speaks the text CLI over TCP on 127.0.0.1 that the SlimServer client sends:
 one command per line, one reply line per command, echoing the command's terms escaped the way the
 server escapes them, with a query's "?" replaced by its value. It keeps a few players, each with
 a current playlist, play mode, elapsed time and mixer, and the server's saved playlists, which it
