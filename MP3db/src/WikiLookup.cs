@@ -1,4 +1,4 @@
-// Wikipedia pages for an album or track (HTMLGenerator.5.cs, the album page's "Wikipedia Pages").
+// Wikipedia pages for an album or track (HTMLGenerator.Details.cs, the album page's "Wikipedia Pages").
 //
 // One request through CustomFunctions.WebStuff.GetWebContent:
 //   http://en.wikipedia.org/w/api.php?action=query&list=search&srsearch=<artist title>&srlimit=5&format=xml
