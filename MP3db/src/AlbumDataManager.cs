@@ -357,27 +357,27 @@ namespace MP3db
             Image ii = null;
             try
             {
-                bool gotArt = true;
+                bool searchForArt = true;
                 int coverCached = CoverCached(a);
 
                 if (coverCached == 1)
                 {
                     ii = CustomControlLibrary.Imaging.FromFile(a.NewCoverFileName());
-                    gotArt = false; 
+                    searchForArt = false; 
                     LogDebug.WriteLine(". local jpg exists");
                 }
                 else if (coverCached == -1)
                 {
-                    gotArt = retryIfPreviouslyNotFound;
+                    searchForArt = retryIfPreviouslyNotFound;
                 }
                 else if (coverCached == 2)
                 {
-                    gotArt = false;
+                    searchForArt = false;
                 }
 
                 if (lookupArt)
                 {
-                    if (gotArt)
+                    if (searchForArt)
                     {
                         LogDebug.WriteLine(". DO SEARCH");
                         // first search in album folder for a cover file
@@ -404,7 +404,7 @@ namespace MP3db
                         }
                         if (ii == null)
                         {
-                            if (gotArt)
+                            if (searchForArt)
                             {
                                 // look for embedded album image in first few files
                                 try
@@ -429,7 +429,7 @@ namespace MP3db
                             {
                                 if (smallImageURL == "" || largeImageURL == "")
                                 {
-                                    if (gotArt)
+                                    if (searchForArt)
                                     {
                                         LogDebug.WriteLine(". LAST.FM WEB SEARCH");
                                         string artistSummary, artistInfo, lastFMSmallURL, lastFMLargeURL;
@@ -449,7 +449,7 @@ namespace MP3db
                         }
                         if (webSearch)
                         {
-                            if (gotArt)
+                            if (searchForArt)
                             {
                                 if (ii == null)
                                 {
@@ -1371,38 +1371,38 @@ namespace MP3db
                 // not cached, do web lookup
                 string avaxA = "";
 
-                StringBuilder byX = new StringBuilder();
-                byX.Append(alb.TitledArtists.Replace(MyMusic.ItemSeparator[0].ToString(), "+").Replace(" ", "+"));
-                byX.Append(alb.OtherContributors.Replace(MyMusic.ItemSeparator[0].ToString(), "+").Replace(" ", "+"));
+                StringBuilder searchTerms = new StringBuilder();
+                searchTerms.Append(alb.TitledArtists.Replace(MyMusic.ItemSeparator[0].ToString(), "+").Replace(" ", "+"));
+                searchTerms.Append(alb.OtherContributors.Replace(MyMusic.ItemSeparator[0].ToString(), "+").Replace(" ", "+"));
 
                 // first try titled artists and other contributors, then titled artists only
-                string searchStr = string.Format("http://avaxsearch.com/avaxhome_search?q={0}&commit=Go", byX.ToString().TrimStart('+')+"+"+ alb.Name.Replace(" ", "+"));
-                string str3 = WebStuff.GetWebContent(searchStr);
-                int ir = str3.IndexOf("class=\"details\">Details</a>");
+                string searchStr = string.Format("http://avaxsearch.com/avaxhome_search?q={0}&commit=Go", searchTerms.ToString().TrimStart('+')+"+"+ alb.Name.Replace(" ", "+"));
+                string searchPage = WebStuff.GetWebContent(searchStr);
+                int ir = searchPage.IndexOf("class=\"details\">Details</a>");
                 if (ir == -1 && !string.IsNullOrEmpty(alb.OtherContributors)) // try titled artists only
                 {
-                    byX.Clear();
-                    byX.Append(alb.TitledArtists.Replace(MyMusic.ItemSeparator[0].ToString(), "+").Replace(" ", "+"));
+                    searchTerms.Clear();
+                    searchTerms.Append(alb.TitledArtists.Replace(MyMusic.ItemSeparator[0].ToString(), "+").Replace(" ", "+"));
 
-                    searchStr = string.Format("http://avaxsearch.com/avaxhome_search?q={0}&commit=Go", byX.ToString().TrimStart('+') + "+" + alb.Name.Replace(" ", "+"));
-                    str3 = WebStuff.GetWebContent(searchStr);
-                    ir = str3.IndexOf("class=\"details\">Details</a>");
+                    searchStr = string.Format("http://avaxsearch.com/avaxhome_search?q={0}&commit=Go", searchTerms.ToString().TrimStart('+') + "+" + alb.Name.Replace(" ", "+"));
+                    searchPage = WebStuff.GetWebContent(searchStr);
+                    ir = searchPage.IndexOf("class=\"details\">Details</a>");
                 }
                 if (ir > 1)
                 {
-                    int ia = str3.Substring(0, ir).LastIndexOf("href=");
+                    int ia = searchPage.Substring(0, ir).LastIndexOf("href=");
                     if (ia > 1 && ia < ir)
                     {
-                        string linkA = str3.Substring(ia + 6, ir - ia - 8);
+                        string linkA = searchPage.Substring(ia + 6, ir - ia - 8);
 
-                        string str4 = WebStuff.GetWebContent(linkA);
-                        ia = str4.IndexOf("<div class='title'");
-                        int value4 = str4.Substring(ia).IndexOf("<div class='actions");
-                        int num5 = str4.Substring(ia).IndexOf("<div class=\"spoiler"); // extra stuff check here if not found other div
-                        if (value4 == -1 || (num5 < value4 && num5 != -1)) value4 = num5;
-                        if (ia > 0 && value4 > 0)
+                        string detailPage = WebStuff.GetWebContent(linkA);
+                        ia = detailPage.IndexOf("<div class='title'");
+                        int actionsIndex = detailPage.Substring(ia).IndexOf("<div class='actions");
+                        int spoilerIndex = detailPage.Substring(ia).IndexOf("<div class=\"spoiler"); // extra stuff check here if not found other div
+                        if (actionsIndex == -1 || (spoilerIndex < actionsIndex && spoilerIndex != -1)) actionsIndex = spoilerIndex;
+                        if (ia > 0 && actionsIndex > 0)
                         {
-                            avaxA = str4.Substring(ia, value4) + "<a onClick=\"ClickLinkExternal(this)\" class='externalLink' href='" + linkA + "'>AvaxHome Page</a>";
+                            avaxA = detailPage.Substring(ia, actionsIndex) + "<a onClick=\"ClickLinkExternal(this)\" class='externalLink' href='" + linkA + "'>AvaxHome Page</a>";
                         }
                     }
                 }
@@ -1452,13 +1452,13 @@ namespace MP3db
             {
                 if (MyMusic.CopyArt)
                 {
-                    string r0 = a.RootFolder();
-                    string xscan = Path.Combine(r0, "musoCover.jpg");
+                    string rootFolder = a.RootFolder();
+                    string folderCoverPath = Path.Combine(rootFolder, "musoCover.jpg");
                     // hack for idls
-                    if (string.IsNullOrEmpty(a.TitledArtists) && string.IsNullOrEmpty(a.Name)) xscan = "";
-                    if (xscan != "")
+                    if (string.IsNullOrEmpty(a.TitledArtists) && string.IsNullOrEmpty(a.Name)) folderCoverPath = "";
+                    if (folderCoverPath != "")
                     {
-                        if (force || !File.Exists(xscan)) File.Copy(cvname, xscan, true);
+                        if (force || !File.Exists(folderCoverPath)) File.Copy(cvname, folderCoverPath, true);
                     }
                 }
             }

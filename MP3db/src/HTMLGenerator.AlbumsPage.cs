@@ -272,14 +272,11 @@ namespace MP3db
             indexKeys = lastIndexKeys;
 			skeleton = skeleton.Replace("[CONTENT]", content);
 			
-            int groupByRand = (int)groupBy;
-            int groupSortByRand = (int)groupSortBy;
-            int albumSortByRand = (int)albumSortBy;
             // The skeleton's OnLoad() call receives the view state as numbers and 0/1 flags, in
             // this order, so the page script can restore its controls. Changing the order here
             // means changing the script's parameters too.
             skeleton = skeleton.Replace("OnLoad()", String.Format("OnLoad({0},{1},{2},{3},{4},{5},{6},{7},{8})", 
-                initSize, groupByRand, groupSortByRand, albumSortByRand, string.IsNullOrEmpty(filter) ? "0" : "1", 
+                initSize, (int)groupBy, (int)groupSortBy, (int)albumSortBy, string.IsNullOrEmpty(filter) ? "0" : "1", 
                 MyMusic.CloudExpand ? "1" : "0",
                 MyMusic.AnimationEffects ? "1" : "0",
                 GroupCollection.ReverseOrder ? "1": "0",
@@ -644,15 +641,15 @@ namespace MP3db
                     if (MyMusic._artistAlbumKeys.ContainsKey(artistKey))
                     {
                         AlbumCollection artistAlbums = new AlbumCollection();    
-                        ArrayList arrTemp = (ArrayList)MyMusic._artistAlbumKeys[artistKey];
+                        ArrayList albumKeys = (ArrayList)MyMusic._artistAlbumKeys[artistKey];
 
-                        foreach (Object strDBID in arrTemp)
+                        foreach (Object key in albumKeys)
                         {
-                            string sDBID = strDBID.ToString();
+                            string albumKey = key.ToString();
 
-                            if (MyMusic._albums.ContainsKey(sDBID))
+                            if (MyMusic._albums.ContainsKey(albumKey))
                             {
-                                Album alb = (Album)MyMusic._albums[sDBID];
+                                Album alb = (Album)MyMusic._albums[albumKey];
                                 foreach (Track track in alb.Tracks())
                                 {
                                    

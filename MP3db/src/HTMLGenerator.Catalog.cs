@@ -42,13 +42,13 @@ namespace MP3db
                         {
                             if (!string.IsNullOrEmpty(lines[i]) && (lines[i].Length < 20) && !string.IsNullOrEmpty(lines[i + 1]))
                             {
-                                string result_artist = !string.IsNullOrEmpty(lines[i+1]) ? lines[i + 1] : "";
+                                string resultTitle = !string.IsNullOrEmpty(lines[i+1]) ? lines[i + 1] : "";
                                 // The second field of each triple is compared against the track
                                 // title. A match in either direction counts, ignoring case.
-                                if (result_artist.ToUpper() == track.ToUpper() || result_artist.ToUpper().Contains(track.ToUpper()) || track.ToUpper().Contains(result_artist.ToUpper()))
+                                if (resultTitle.ToUpper() == track.ToUpper() || resultTitle.ToUpper().Contains(track.ToUpper()) || track.ToUpper().Contains(resultTitle.ToUpper()))
                                 {
-                                    string result_track = lines[i + 2];
-                                    if (MyMusic.ArtistKey(result_track) == MyMusic.ArtistKey(artist))
+                                    string resultArtist = lines[i + 2];
+                                    if (MyMusic.ArtistKey(resultArtist) == MyMusic.ArtistKey(artist))
                                     {
                                         // The first field of a matching triple is the lookup id
                                         // passed to getlyr.
@@ -460,11 +460,11 @@ namespace MP3db
                                 {
                                     string lastFMbio = "";
                                     string lastFMfullbio = "";
-                                    string lastFMimageUrl = "";
-                                    string lastFMstreamableImageUrl = "";
+                                    string lastFMsmallImageUrl = "";
+                                    string lastFMlargeImageUrl = "";
 
                                     if (!this.CatalogGenerationCancel)
-                                        AlbumDataManager.GetLastFMArtistData(gGroup.GroupTitle, out lastFMbio, out lastFMfullbio, out lastFMimageUrl, out lastFMstreamableImageUrl, threshold_lastFM_update);
+                                        AlbumDataManager.GetLastFMArtistData(gGroup.GroupTitle, out lastFMbio, out lastFMfullbio, out lastFMsmallImageUrl, out lastFMlargeImageUrl, threshold_lastFM_update);
 
                                     // AjaxSearch marks an artist with no cached bio, so the
                                     // indexed page can look the bio up itself.
@@ -492,17 +492,17 @@ namespace MP3db
 
                                     if (IncludeArtistImage)
                                     {
-                                        // A streamable image URL is preferred. The plain image URL
-                                        // is used only when the streamable one is empty.
-                                        if (lastFMstreamableImageUrl != "")
+                                        // The large image URL is preferred. The small image URL
+                                        // is used only when the large one is empty.
+                                        if (lastFMlargeImageUrl != "")
                                         {
-                                            tw.WriteElementString("Image", gc.imgUrl(lastFMstreamableImageUrl));
+                                            tw.WriteElementString("Image", gc.imgUrl(lastFMlargeImageUrl));
                                         }
                                         else
                                         {
-                                            if (lastFMimageUrl != "")
+                                            if (lastFMsmallImageUrl != "")
                                             {
-                                                tw.WriteElementString("Image", gc.imgUrl(lastFMimageUrl));
+                                                tw.WriteElementString("Image", gc.imgUrl(lastFMsmallImageUrl));
                                             }
                                         }
 
@@ -571,10 +571,10 @@ namespace MP3db
                                     {
                                         string lastFMsummary = "";
                                         string lastFMfullsummary = "";
-                                        string lastFMimageUrl = "";
-                                        string lastFMstreamableImageUrl = "";
+                                        string lastFMsmallImageUrl = "";
+                                        string lastFMlargeImageUrl = "";
                                         if (!this.CatalogGenerationCancel)
-                                            AlbumDataManager.GetLastFMAlbumData(a.TitledArtists, a.Name, a.Id, out lastFMsummary, out lastFMfullsummary, out lastFMimageUrl, out lastFMstreamableImageUrl, threshold_lastFM_update);
+                                            AlbumDataManager.GetLastFMAlbumData(a.TitledArtists, a.Name, a.Id, out lastFMsummary, out lastFMfullsummary, out lastFMsmallImageUrl, out lastFMlargeImageUrl, threshold_lastFM_update);
                                         if (jsIndex && lastFMsummary == "")
                                         {
                                             tw.WriteElementString("AjaxSearch", "1");
@@ -589,9 +589,9 @@ namespace MP3db
                                             }
                                             else
                                             {
-                                                if (lastFMimageUrl != "")
+                                                if (lastFMsmallImageUrl != "")
                                                 {
-                                                    tw.WriteElementString("Image", gc.imgUrl(lastFMimageUrl));
+                                                    tw.WriteElementString("Image", gc.imgUrl(lastFMsmallImageUrl));
                                                 }
                                             }
                                         }

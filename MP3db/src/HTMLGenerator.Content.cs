@@ -320,15 +320,15 @@ namespace MP3db
 							double avgeRating = g.AvgeRating;
 							// Artist groups need an average rating of 6 or more for topRatedGroup
 							// and 5 or more for midRatedGroup. Other groupings use 5.3 and 4.8.
-							double topLimit = 5, midLimit = 6;
-							if (GroupBy != GroupCollection.GroupField.GroupbyArtist) { topLimit = 4.8; midLimit = 5.3; }
-							if (avgeRating >= midLimit)
+							double midLimit = 5, topLimit = 6;
+							if (GroupBy != GroupCollection.GroupField.GroupbyArtist) { midLimit = 4.8; topLimit = 5.3; }
+							if (avgeRating >= topLimit)
 							{
 								topRanked = " topRatedGroup"; 
 							}
 							else
 							{
-								if (avgeRating >= topLimit)
+								if (avgeRating >= midLimit)
 								{
 									topRanked = " midRatedGroup";
 								}
@@ -344,7 +344,7 @@ namespace MP3db
 						body.Append(string.Format("<div id='group_{0}' class='group'>", c));
 						string groupTitle = WebUtility.HtmlEncode(g.GroupTitle);
 						if (GroupBy == GroupCollection.GroupField.GroupByComposer) {
-							groupTitle = MakeForenamesSmaller(groupTitle);
+							groupTitle = EscapeQuotes(groupTitle);
 						}
 						// The title attribute is single-quoted, so apostrophes are encoded as well
 						// after HTML encoding.
@@ -415,7 +415,7 @@ namespace MP3db
 			return (body.ToString());
 		}
 
-		private string MakeForenamesSmaller(string artist)
+		private string EscapeQuotes(string artist)
 		{
 		    return artist.Replace("\"", "&quot");
 		}

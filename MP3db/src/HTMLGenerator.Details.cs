@@ -91,10 +91,10 @@ namespace MP3db
                     LogDebug.WriteLine(". lastfm album data");
                     string albumWiki = "";
                     string albumInfo = "";
-                    string topTrack = "";
-                    string tagCloud = "";
+                    string smallImageUrl = "";
+                    string largeImageUrl = "";
 
-                    AlbumDataManager.GetLastFMAlbumData(p.TitledArtists, p.Name, p.Id, out albumInfo, out albumWiki, out topTrack, out tagCloud, 30);
+                    AlbumDataManager.GetLastFMAlbumData(p.TitledArtists, p.Name, p.Id, out albumInfo, out albumWiki, out smallImageUrl, out largeImageUrl, 30);
                     albumInfo = albumInfo.Replace("<a ", "<a onClick=\"ClickLink(this)\"");
                     if (dataId == 1 && albumInfo != "")
                     {
@@ -282,18 +282,18 @@ namespace MP3db
                     // artist
                     string artistWiki = "";
                     string artistBio = "";
-                    string artistUrl = "";
+                    string artistSmallImage = "";
                     string artistImage = "";
                     string artistImageSrc = "";
                     StringBuilder sb = new StringBuilder();
                     foreach (string aitem in MyMusic.AllItems(p.TitledArtists + MyMusic.ItemSeparator[0] + p.OtherContributors))
                     {
                         LogDebug.WriteLine(". lastfm artist data");
-                        AlbumDataManager.GetLastFMArtistData(aitem, out artistBio, out artistWiki, out artistUrl, out artistImage, 30);
+                        AlbumDataManager.GetLastFMArtistData(aitem, out artistBio, out artistWiki, out artistSmallImage, out artistImage, 30);
                         artistBio = artistBio.Replace("<a ", "<a onClick=\"ClickLink(this)\"");
-                        if (artistUrl != "")
+                        if (artistSmallImage != "")
                         {
-                            artistImageSrc = string.Format("<img class='artistImage' src='{0}'/>", artistUrl);
+                            artistImageSrc = string.Format("<img class='artistImage' src='{0}'/>", artistSmallImage);
                         }
                         else if (artistImage != "")
                         {
@@ -415,18 +415,18 @@ namespace MP3db
                     LogDebug.WriteLine(". lastfm artist data");
                     string wiki = "";
                     string bio = "";
-                    string url = "";
+                    string smallImage = "";
                     string image = "";
                     string more = "<div><a class='bioLink' href='http://www.last.fm/music/" + artistId.Replace(" ", "+").Replace("'", "").Replace("\"", "") + "/+wiki' onClick='ClickLink(this)' >Full last.fm Biography</a></div>";
-                    AlbumDataManager.GetLastFMArtistData(artistId, out bio, out wiki, out url, out image, 30);
+                    AlbumDataManager.GetLastFMArtistData(artistId, out bio, out wiki, out smallImage, out image, 30);
                     wiki = wiki.Replace("<a ", "<a onClick=\"ClickLink(this)\"");
                     if (image != "")
                     {
                         image = string.Format("<img class='artistImage' src='{0}'/>", image);
                     }
-                    else if (url != "")
+                    else if (smallImage != "")
                     {
-                        image = string.Format("<img class='artistImage' src='{0}'/>", url);
+                        image = string.Format("<img class='artistImage' src='{0}'/>", smallImage);
                     }
 
                     if (wiki != "")
@@ -548,7 +548,7 @@ namespace MP3db
                 StringBuilder sb = new StringBuilder();
                 foreach (string a in artists)
                 {
-                    sb.AppendFormat("{0}{1}", sb.ToString() != "" ? SeparatorIfMultiple : "", string.Format("<span class='{0}' id={2} title='Artist Page' onclick='clickArtist(this);' onmouseover='hiliteDiv(this);' onmouseout='dehiliteDiv(this);'>{1}</span>", className, MakeForenamesSmaller(a), MakeId(a)));
+                    sb.AppendFormat("{0}{1}", sb.ToString() != "" ? SeparatorIfMultiple : "", string.Format("<span class='{0}' id={2} title='Artist Page' onclick='clickArtist(this);' onmouseover='hiliteDiv(this);' onmouseout='dehiliteDiv(this);'>{1}</span>", className, EscapeQuotes(a), MakeId(a)));
                 }
                 return sb.ToString();
             }

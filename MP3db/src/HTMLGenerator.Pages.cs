@@ -311,7 +311,7 @@
           saveArtist = ag.GroupTitle;
         }
 
-        html = html.Replace("[ARTIST]", MakeForenamesSmaller(saveArtist)).
+        html = html.Replace("[ARTIST]", EscapeQuotes(saveArtist)).
                     Replace("[artistSort]", apSort.ToString()).
                     Replace("[ordReverse]", ReverseArtistSort ? "1" : "0");
 

@@ -240,8 +240,7 @@ namespace MP3db {
                 }
                 sb.AppendLine("</span></div>");
 
-                string res = sb.ToString();
-                return res;
+                return sb.ToString();
             }
             catch (Exception x)
             {
@@ -267,9 +266,9 @@ namespace MP3db {
 							   int widwidth = 375;
 
                 int tagcount=TagCount;
-                if(tagcount>8){
-                    tagcount=8;     //cap at 8 and overrun into next line
-                    tagwidth = string.Format("style='width:{0}px;'",8*17);
+                if(tagcount>maxTagsPerTrackLine){
+                    tagcount=maxTagsPerTrackLine;     //cap at 8 and overrun into next line
+                    tagwidth = string.Format("style='width:{0}px;'",maxTagsPerTrackLine*17);
                 }
                
                 widwidth -=tagcount*17;   //each tag is 17 pixels

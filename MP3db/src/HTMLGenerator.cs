@@ -141,8 +141,7 @@ namespace MP3db
 
 		public static string musoPath(string fullPath)
 		{
-			string result = _musoPath(fullPath);
-			return result;
+			return _musoPath(fullPath);
 		}
 
 		static string _musoPath(string fullPath)
@@ -249,17 +248,15 @@ namespace MP3db
 				ImageAttributes imageattributes = Imaging.TransparentImageAttributes(60);
 				Image blankImage = largeBlankCD;
 				g.DrawImage(blankImage, rect, 0, 0, blankImage.Width, blankImage.Height, GraphicsUnit.Pixel, imageattributes);
-				// Text falls back to Tahoma when no font has been configured. Note the artist line
-				// uses titleFont (taken from _artistFont) and the album name uses artFont (taken
-				// from _albumFont).
-				string artFont = _albumFont, titleFont = _artistFont;
-				if (string.IsNullOrEmpty(artFont))
-					artFont = "Tahoma";
-				if (string.IsNullOrEmpty(titleFont))
-					titleFont = "Tahoma";
-				using (Font titleF = new Font(titleFont, 16), artF = new Font(artFont, 16))
+				// Text falls back to Tahoma when no font has been configured.
+				string albumFontName = _albumFont, artistFontName = _artistFont;
+				if (string.IsNullOrEmpty(albumFontName))
+					albumFontName = "Tahoma";
+				if (string.IsNullOrEmpty(artistFontName))
+					artistFontName = "Tahoma";
+				using (Font artistF = new Font(artistFontName, 16), albumF = new Font(albumFontName, 16))
 				using (SolidBrush artistB = new System.Drawing.SolidBrush(artist_col), titleB = new System.Drawing.SolidBrush(title_col))
-					Imaging.Fit2TextMultiLineIntelligent(a.TitledArtists, titleF, artistB, a.Name, artF, titleB, g, rect);
+					Imaging.Fit2TextMultiLineIntelligent(a.TitledArtists, artistF, artistB, a.Name, albumF, titleB, g, rect);
 				g.Dispose();
 				Image source = image;
 				image = AlbumDataManager.GenerateMusoThumbnail(image);
@@ -419,7 +416,7 @@ namespace MP3db
 			// do the tags section
 			StringBuilder tagTempHTML = new StringBuilder();
 			tagTempHTML.AppendFormat("<span class='subtitle'>Tags:</span>");
-			int datarow = 0;
+			int currentCategory = 0;
 			bool opentag = false;
 			CustomFunctions.LogDebug.WriteLine("Tags in html:");
 			// Assumes TagCategory has at least one row with three columns, which hold the names of
@@ -437,7 +434,7 @@ namespace MP3db
 					int tcat = (tr.TagNo - 1) / 16 + 1;
 					// A new category div is opened only when the category changes, so this expects
 					// the Tags rows in TagNo order. Otherwise a category could appear twice.
-					if (tcat != datarow)
+					if (tcat != currentCategory)
 					{
 						if (opentag)
 							tagTempHTML.AppendFormat("</span></div>");
@@ -449,9 +446,9 @@ namespace MP3db
 							tagTempHTML.AppendFormat("<div class='tagCategory'><span class='catTitle'>{0}</span><span class='catTags'>", cat2);
 						opentag = false;
 					}
-					datarow = tcat;
+					currentCategory = tcat;
 					tagTempHTML.AppendFormat("<img id='tag{0}' class='tagOff' src='tag{0}.gif' onClick='toggleTag(this,1)' onMouseOver='hiliteTag(this)' onMouseOut='dehiliteTag(this)' title='{1}' />",
-						(object)tr.TagNo, tr.TagName.Replace("'", "&#39;"));
+						tr.TagNo, tr.TagName.Replace("'", "&#39;"));
 					opentag = true;
 				}
 			}

@@ -65,8 +65,7 @@ namespace MP3db
 		/// </summary>
 		Func<object /*context*/, string /*tagid*/, string /*value*/> GetTag = (object context, string tagid)  =>
 			{
-				string v = ((TagLibWrapper.TagWrapper)context).GetExtendedTag(tagid);
-				return v;
+				return ((TagLibWrapper.TagWrapper)context).GetExtendedTag(tagid);
 			};
 		
 		/// <summary>
@@ -269,7 +268,7 @@ namespace MP3db
 
 						// Tracks are matched by parent folder name and file name, so a file moved
 						// under the same folder name is recognised.
-						MusicDB.TrackRow tr = (MusicDB.TrackRow)MyMusic.MusicDatabase.Track.FindByLastFolderFileName(folder, fileName);
+						MusicDB.TrackRow tr = MyMusic.MusicDatabase.Track.FindByLastFolderFileName(folder, fileName);
 						// Without doUpdate, known tracks keep their data and only a changed path
 						// is recorded below.
 						if(doUpdate || tr == null)
@@ -301,11 +300,11 @@ namespace MP3db
 							short playCount = 0;
 							string lyrics = "";
 							long bytes = 0;
-							bool? compilationOverride = null;
+							bool? bonus = null;
 
-							string lyricSang = "";
-							string lyricSynch = "";
-							string lyricWriter = "";
+							string groupHeader = "";
+							string albumSubheader = "";
+							string diskSubheader = "";
 							string[] customtags = new string[0];
 							// Ten empty slots are prepared only when custom tags are registered;
 							// otherwise an empty array is passed on.
@@ -352,7 +351,7 @@ namespace MP3db
 
 								// Runs after the fallbacks, so import actions see the filled-in
 								// title and album.
-								ia.ProcessActions(GetTag, taglibInfo, ref customtags, ref title, ref artist, ref albumArtist, ref comments, ref composer, ref conductor, ref band, ref soloist, ref label, ref album, ref genre, ref lyrics, ref compilationOverride, ref lyricSang, ref lyricSynch, ref lyricWriter);
+								ia.ProcessActions(GetTag, taglibInfo, ref customtags, ref title, ref artist, ref albumArtist, ref comments, ref composer, ref conductor, ref band, ref soloist, ref label, ref album, ref genre, ref lyrics, ref bonus, ref groupHeader, ref albumSubheader, ref diskSubheader);
 							}
 							catch(Exception exp)
 							{
@@ -369,7 +368,7 @@ namespace MP3db
 							MyMusic.AddUpdateTrack(fullpath, folder, fileName, artist, albumArtist, album, title, genre,
 							comments, discNumber, discCount, track, trackCount, year, length, compilation, (short)(rating / 10),
 							source_time, preserveSourceDate, playCount, null, null, composer, conductor, band, soloist, label,
-							lyricSang, lyricSynch, lyricWriter, customtags, lyrics, bytes, 0, 0, 0, compilationOverride, -1, (MyMusic.tagMaster) ? 2 : 1, ia, false, log, out tr);
+							groupHeader, albumSubheader, diskSubheader, customtags, lyrics, bytes, 0, 0, 0, bonus, -1, (MyMusic.tagMaster) ? 2 : 1, ia, false, log, out tr);
 
 							// Tracks already flagged as compilations or in a classical genre are
 							// left out of the artist comparison.
@@ -380,14 +379,14 @@ namespace MP3db
 
 								if(folderList.Contains(a))
 								{
-										ArrayList fileInfo = (ArrayList)folderList[a];
-										fileInfo.Add(tr);
+										ArrayList albumRows = (ArrayList)folderList[a];
+										albumRows.Add(tr);
 								}
 								else
 								{
-									ArrayList artistInfo = new ArrayList();
-									artistInfo.Add(tr);
-									folderList.Add(a, artistInfo);
+									ArrayList albumRows = new ArrayList();
+									albumRows.Add(tr);
+									folderList.Add(a, albumRows);
 								}
 
 							}
@@ -462,9 +461,9 @@ namespace MP3db
 				{
 					// Recursion happens after this folder is complete, so a failure in a subfolder
 					// cannot undo work done here.
-					foreach(DirectoryInfo fi in di.GetDirectories())
+					foreach(DirectoryInfo subDir in di.GetDirectories())
 					{
-						sScanFolder(fi.FullName, subfolders, doUpdate, preserveSourceDate, ia);
+						sScanFolder(subDir.FullName, subfolders, doUpdate, preserveSourceDate, ia);
 					}
 				}
 			}

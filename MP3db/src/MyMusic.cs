@@ -223,7 +223,7 @@ namespace MP3db
 
         private static void initDb(int albumQualification, int albumQualificationDuration, bool privateDB, bool switchOffer, string dbLocation, ArrayList _drives, ArrayList _filetypes)
         {
-            bool destFolderMissing = false;
+            bool copyToNewFolder = false;
             InitStatus = "Initialising database";
 
             // The dbLocation parameter takes precedence; InitDb always passes "", so the folder
@@ -262,12 +262,12 @@ namespace MP3db
                 DialogResult dr = MessageBox.Show("Would you like to copy this database to the new " + sh + " database? (if you answer No it will start with a new empty database)", "New " + sh + " database", MessageBoxButtons.YesNo);
                 if (dr == DialogResult.Yes)
                 {
-                    destFolderMissing = true;
+                    copyToNewFolder = true;
                 }
             }
 
             LogDebug.WriteLine("InitDb start");
-            if (!destFolderMissing)
+            if (!copyToNewFolder)
             {
                 // The table is replaced only when not copying; musicDatabase must be non-null
                 // before the next line.
@@ -278,7 +278,7 @@ namespace MP3db
             LogDebug.WriteLine("InitDb 1");
             musicDatabase.EnforceConstraints = true;
 
-            if (!destFolderMissing)
+            if (!copyToNewFolder)
             {
                 cacheDatabase = new ReferenceDB();
             }
@@ -302,13 +302,13 @@ namespace MP3db
                 // need to set up db folder for first time execution
                 Directory.CreateDirectory(dataFolder);
                 //initialise databases
-                if (!destFolderMissing)
+                if (!copyToNewFolder)
                 {
                     musicDatabase = new MusicDB();
                 }
                 musicDatabase.WriteXml(xmlLocation);
 
-                if (!destFolderMissing)
+                if (!copyToNewFolder)
                 {
                     cacheDatabase = new ReferenceDB();
                 }
@@ -713,7 +713,7 @@ namespace MP3db
 
             _size = 0;
            
-            bool pantSpeMusic;
+            bool includeTrack;
             string dr;
             int trackid;
             string albumname;
@@ -724,7 +724,7 @@ namespace MP3db
             // and the Selected flag before it becomes a Track in _albums and _tracks.
             foreach(MusicDB.TrackRow r in musicDatabase.Track.Rows)
             {
-                pantSpeMusic = true;
+                includeTrack = true;
                 if (drives != null && drives.Count > 0)
                 {
                     // For a UNC path the "drive" is the server name between the leading "\\" and
@@ -742,24 +742,24 @@ namespace MP3db
                     }
                     if (!drives.Contains(dr.ToUpper()))
                     {
-                        pantSpeMusic = false;
+                        includeTrack = false;
                     }
                 }
-                if (pantSpeMusic && excluded_filetypes!=null && excluded_filetypes.Count>0)
+                if (includeTrack && excluded_filetypes!=null && excluded_filetypes.Count>0)
                 {
                     // A path with no '.' makes LastIndexOf return -1 and Substring throw; that
                     // happens outside the try below and stops the whole collation.
                     string filetype = r.FullPath.Substring(r.FullPath.LastIndexOf('.')).Trim();
                     if (excluded_filetypes.Contains(filetype.ToLower()))
                     {
-                        pantSpeMusic = false;
+                        includeTrack = false;
                     }
                 }
-                if (pantSpeMusic && !r.Selected)
+                if (includeTrack && !r.Selected)
                 {
-                    pantSpeMusic = false;
+                    includeTrack = false;
                 }
-                if (pantSpeMusic)
+                if (includeTrack)
                 {
                 try
                 {
@@ -872,7 +872,7 @@ namespace MP3db
                     }
                 }
 
-                bool biealbum = false;
+                bool qualifies = false;
                 int dur = a.TotalTime;
                 // An album qualifies on enough tracks, enough minutes (AlbumQualificationDuration
                 // is in minutes, compared with TotalTime in seconds, so 40 means 2400), an unknown
@@ -883,19 +883,19 @@ namespace MP3db
                     // when it qualifies.
                     if (a.Name != "")
                     {
-                        biealbum = true; // qualified and is not a loose track
+                        qualifies = true; // qualified and is not a loose track
                     }
                 }
 
                 _allAlbums.Add(a);
 
-                string albiartur = a.TitledArtists;
+                string titledArtists = a.TitledArtists;
 
-                if (biealbum)
+                if (qualifies)
                 {
                     // A qualifying album with no titled artist, or one titled with
                     // NoArtistGroupName, is a compilation.
-                    if (albiartur == NoArtistGroupName || albiartur=="")
+                    if (titledArtists == NoArtistGroupName || titledArtists=="")
                     {
                         a._albumCategory = Album.AlbumCategory.Compilation;
                     }
@@ -941,7 +941,7 @@ namespace MP3db
                         }
                         // Qualifying albums go in a group's Albums; others go in OtherAlbums, and
                         // the same split holds for every grouping below.
-                        if (biealbum)
+                        if (qualifies)
                         {
                             artg.Albums.Add(a);
                         }
@@ -958,7 +958,7 @@ namespace MP3db
                     // Contributors are listed under AlsoContributedTo only when they are neither
                     // the titled nor the main artist, so an album does not show twice in one
                     // artist's group.
-                    if (!ArtistMatch(albiartur, ala,true) && !ArtistMatch(art, ala,false))
+                    if (!ArtistMatch(titledArtists, ala,true) && !ArtistMatch(art, ala,false))
                     {
                         string artistKey = ArtistKey(ala);
                         Group artg = _artistGroups.FindGroup(artistKey);
@@ -991,7 +991,7 @@ namespace MP3db
                                 genreg = new Group(GroupCollection.GroupField.GroupbyGenre, genre, genre.ToUpper());
                                 _genreGroups.Add(genreg);
                             }
-                            if (biealbum)
+                            if (qualifies)
                             {
                                 genreg.Albums.Add(a);
                             }
@@ -1020,7 +1020,7 @@ namespace MP3db
                                 composerg = new Group(GroupCollection.GroupField.GroupByComposer, composer, composerKey);
                                 _composerGroups.Add(composerg);
                             }
-                            if (biealbum)
+                            if (qualifies)
                             {
                                 composerg.Albums.Add(a);
                             }
@@ -1047,7 +1047,7 @@ namespace MP3db
                                 conductorg = new Group(GroupCollection.GroupField.GroupByConductor, conductor, conductor.ToUpper());
                                 _conductorGroups.Add(conductorg);
                             }
-                            if (biealbum)
+                            if (qualifies)
                             {
                                 conductorg.Albums.Add(a);
                             }
@@ -1074,7 +1074,7 @@ namespace MP3db
                                 bandg = new Group(GroupCollection.GroupField.GroupByBand, band, band.ToUpper());
                                 _bandGroups.Add(bandg);
                             }
-                            if (biealbum)
+                            if (qualifies)
                             {
                                 bandg.Albums.Add(a);
                             }
@@ -1101,7 +1101,7 @@ namespace MP3db
                                 soloistg = new Group(GroupCollection.GroupField.GroupBySoloist, soloist, soloist.ToUpper());
                                 _soloistGroups.Add(soloistg);
                             }
-                            if (biealbum)
+                            if (qualifies)
                             {
                                 soloistg.Albums.Add(a);
                             }
@@ -1122,7 +1122,7 @@ namespace MP3db
                     monthg = new Group(GroupCollection.GroupField.GroupbyMonthAdded, ad.ToString("MMMMM yyyy"), monthkey);
                     _monthGroups.Add(monthg);
                 }
-                if (biealbum)
+                if (qualifies)
                 {
                     monthg.Albums.Add(a);
                 }
@@ -1144,7 +1144,7 @@ namespace MP3db
                             yearg = new Group(GroupCollection.GroupField.GroupbyYear, year.ToString(), year);
                             _yearGroups.Add(yearg);
                         }
-                        if (biealbum)
+                        if (qualifies)
                         {
                             yearg.Albums.Add(a);
                         }
@@ -2491,20 +2491,20 @@ namespace MP3db
                 // 0=Disk check, 1= top-level folder, 2=Disc sub folder (e.g. muso, 3=no help
                 if (MyMusic.collateByFolder)
                 {
-                    string zz = r.LastFolder.ToLower();
+                    string lastFolder = r.LastFolder.ToLower();
                     // A folder starting with disk/disc/cd/vol and a space or digit is taken as a
                     // disc sub folder, type 2.
-                    if (zz.StartsWith("disk ") || zz.StartsWith("disc ") || zz.StartsWith("cd ") || zz.StartsWith("vol ") ||
-                        zz.StartsWith("disk0") || zz.StartsWith("disc0") || zz.StartsWith("cd0") || zz.StartsWith("vol0")
-                         || zz.StartsWith("disk1") || zz.StartsWith("disc1") || zz.StartsWith("cd1") || zz.StartsWith("vol1")
-                        || zz.StartsWith("disk2") || zz.StartsWith("disc2") || zz.StartsWith("cd2") || zz.StartsWith("vol2")
-                        || zz.StartsWith("disk3") || zz.StartsWith("disc3") || zz.StartsWith("cd3") || zz.StartsWith("vol3")
-                        || zz.StartsWith("disk4") || zz.StartsWith("disc4") || zz.StartsWith("cd4") || zz.StartsWith("vol4")
-                        || zz.StartsWith("disk5") || zz.StartsWith("disc5") || zz.StartsWith("cd5") || zz.StartsWith("vol5")
-                        || zz.StartsWith("disk6") || zz.StartsWith("disc6") || zz.StartsWith("cd6") || zz.StartsWith("vol6")
-                        || zz.StartsWith("disk7") || zz.StartsWith("disc7") || zz.StartsWith("cd7") || zz.StartsWith("vol7")
-                        || zz.StartsWith("disk8") || zz.StartsWith("disc8") || zz.StartsWith("cd8") || zz.StartsWith("vol8")
-                        || zz.StartsWith("disk9") || zz.StartsWith("disc9") || zz.StartsWith("cd9") || zz.StartsWith("vol9"))
+                    if (lastFolder.StartsWith("disk ") || lastFolder.StartsWith("disc ") || lastFolder.StartsWith("cd ") || lastFolder.StartsWith("vol ") ||
+                        lastFolder.StartsWith("disk0") || lastFolder.StartsWith("disc0") || lastFolder.StartsWith("cd0") || lastFolder.StartsWith("vol0")
+                         || lastFolder.StartsWith("disk1") || lastFolder.StartsWith("disc1") || lastFolder.StartsWith("cd1") || lastFolder.StartsWith("vol1")
+                        || lastFolder.StartsWith("disk2") || lastFolder.StartsWith("disc2") || lastFolder.StartsWith("cd2") || lastFolder.StartsWith("vol2")
+                        || lastFolder.StartsWith("disk3") || lastFolder.StartsWith("disc3") || lastFolder.StartsWith("cd3") || lastFolder.StartsWith("vol3")
+                        || lastFolder.StartsWith("disk4") || lastFolder.StartsWith("disc4") || lastFolder.StartsWith("cd4") || lastFolder.StartsWith("vol4")
+                        || lastFolder.StartsWith("disk5") || lastFolder.StartsWith("disc5") || lastFolder.StartsWith("cd5") || lastFolder.StartsWith("vol5")
+                        || lastFolder.StartsWith("disk6") || lastFolder.StartsWith("disc6") || lastFolder.StartsWith("cd6") || lastFolder.StartsWith("vol6")
+                        || lastFolder.StartsWith("disk7") || lastFolder.StartsWith("disc7") || lastFolder.StartsWith("cd7") || lastFolder.StartsWith("vol7")
+                        || lastFolder.StartsWith("disk8") || lastFolder.StartsWith("disc8") || lastFolder.StartsWith("cd8") || lastFolder.StartsWith("vol8")
+                        || lastFolder.StartsWith("disk9") || lastFolder.StartsWith("disc9") || lastFolder.StartsWith("cd9") || lastFolder.StartsWith("vol9"))
                     {
                         r.CollateType = 2;
                     }

@@ -20,9 +20,9 @@ namespace MP3db
         {
             this.Track = _track;
             this.Enqueue = _enqueue;
-            // Enqueue places the track after the current one, so Position 99999 marks it as the
+            // Enqueue places the track after the current one, so Position AtEnd marks it as the
             // end; otherwise position 0.
-            this.Position = _enqueue ? 99999 : 0;
+            this.Position = _enqueue ? Player.AtEnd : 0;
         }
 
         public QueueEntry(Track _track, bool _enqueue, int _position)

@@ -46,15 +46,15 @@ namespace MP3db
                     fi.Delete();
 
                 // delete generated playlists on the server
-                SlimServer.SlimServerAPI SlimServerRestAPI = new SlimServer.SlimServerAPI(serverIP, cliPort);
-                bool cliConnected = SlimServerRestAPI.Connect(secUser, secPass);
+                SlimServer.SlimServerAPI cli = new SlimServer.SlimServerAPI(serverIP, cliPort);
+                bool cliConnected = cli.Connect(secUser, secPass);
                 if (cliConnected)
                 {
                     // The reply is "id%3A<n> playlist%3A<name>" pairs separated by spaces; "%24"
                     // is the encoded "$" and "%23" the encoded "#", which mark the playlists this
                     // export generates. Names with an encoded space still stay one token, so pairs
                     // stay aligned.
-                    string result = SlimServerRestAPI.SendRaw(@"playlists 0 9999").Replace(@"playlists 0 9999 ", @"");
+                    string result = cli.SendRaw(@"playlists 0 9999").Replace(@"playlists 0 9999 ", @"");
                     string[] ar = result.Split(' ');
                     // Stepping by two with the bound Length - 1 keeps ar[i + 1] in range when the
                     // reply has an odd number of tokens; a trailing unpaired token is ignored.
@@ -65,7 +65,7 @@ namespace MP3db
                         if (name.StartsWith(@"%24")
                             || name.StartsWith(@"%23"))
 
-                            SlimServerRestAPI.Send(@"playlists delete playlist_id:" + id);
+                            cli.Send(@"playlists delete playlist_id:" + id);
                     }
                 }
 
@@ -211,7 +211,7 @@ namespace MP3db
                 if (cliConnected)
                 {
                     // delete generic playlists
-                    string result = SlimServerRestAPI.SendRaw(@"playlists 0 9999").Replace(@"playlists 0 9999 ", @"");
+                    string result = cli.SendRaw(@"playlists 0 9999").Replace(@"playlists 0 9999 ", @"");
                     string[] ar = result.Split(' ');
                     for (int i = 0; i < ar.Length - 1; i += 2)
                     {
@@ -220,17 +220,17 @@ namespace MP3db
                         if (name.StartsWith(@"%24")
                             || name.StartsWith(@"%23"))
 
-                            SlimServerRestAPI.Send(@"playlists delete playlist_id:" + id);
+                            cli.Send(@"playlists delete playlist_id:" + id);
                     }
 
                     // rescan playlist
-                    string result2 = SlimServerRestAPI.Send(@"rescan playlists");
+                    string result2 = cli.Send(@"rescan playlists");
                     // This second call overwrites result2, so the log records the answer to the
                     // rescan status query, not the reply to the rescan request.
-                    result2 = SlimServerRestAPI.Send(@"rescan ?");
+                    result2 = cli.Send(@"rescan ?");
                     sw.WriteLine(@"CLI:rescan playlists: " + result2);
                     sw.WriteLine(@"");
-                    SlimServerRestAPI.Disconnect();
+                    cli.Disconnect();
                 }
                 else
                     sw.WriteLine(@"Connection to CLI failed: invoke rescan of playlists via web interface.");

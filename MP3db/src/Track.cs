@@ -64,7 +64,7 @@ namespace MP3db
                 {
                     // The catch turns a conversion failure from the stored value into 0 rather
                     // than an exception in the UI.
-                    return _trackRow.IsRatingNull() ? (short)0 : (short)_trackRow.Rating;
+                    return _trackRow.IsRatingNull() ? (short)0 : _trackRow.Rating;
                 }
                 catch
                 {
@@ -365,7 +365,7 @@ namespace MP3db
             }
             set
             {
-                if ((DateTime?)value != null)
+                if (value != null)
                     _trackRow.LastPlayed = (DateTime)value;
                 else
                     _trackRow.SetLastPlayedNull();
@@ -609,7 +609,7 @@ namespace MP3db
 
                         foreach (ReferenceDB.ClassicalPeriodRow pr in MyMusic.ReferenceDatabase.ClassicalPeriod.Rows)
                         {
-                            short cs = (short)cr.Birth;
+                            short cs = cr.Birth;
                             // A missing death year is taken as 9999, so a living composer overlaps
                             // every period that ends after birth + 30.
                             short ce = (short)(cr.IsDeathNull() ? 9999 : cr.Death);
