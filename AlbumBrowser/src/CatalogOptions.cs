@@ -534,7 +534,7 @@ namespace AlbumBrowser
 
 
             // In classical mode, 'Artist' in these captions becomes 'Composer'.
-            if (MP3db.MyMusic.Mode == 'C')
+            if (MP3db.MyMusic.Mode == MP3db.MyMusic.eMusicMode.Classical)
             {
                 this.Text += " -- Classical Mode";
                 catArtistImage.Text = catArtistImage.Text.Replace("Artist", "Composer");

@@ -136,7 +136,7 @@ namespace MP3db {
                 int cc1;
                 // Outside mode 'M' only the albums matching the current mode are counted; in mode
                 // 'M' whole collection sizes are used.
-                if (MyMusic.Mode != 'M') {
+                if (MyMusic.Mode != MyMusic.eMusicMode.Standard) {
                     c1.ModeCount(MyMusic.Mode, out ac1, out oc1, out cc1);
                     a1 = ac1 + (inclOther ? oc1 : 0) + (inclAlso ? cc1 : 0);
                     c2.ModeCount(MyMusic.Mode, out ac1, out oc1, out cc1);
@@ -318,13 +318,13 @@ namespace MP3db {
             foreach(Album a in this._albums) {
                 // Counts classical albums when mode is 'C' and non-classical albums for any other
                 // mode.
-                if (mode == 'C' == a.IsClassical) acount++;
+                if (mode == MyMusic.eMusicMode.Classical == a.IsClassical) acount++;
             }
             foreach(Album o in this._otherAlbums) {
-                if (mode == 'C' == o.IsClassical) ocount++;
+                if (mode == MyMusic.eMusicMode.Classical == o.IsClassical) ocount++;
             }
             foreach(Album l in this._alsoContributedTo) {
-                if (mode == 'C' == l.IsClassical) ccount++;
+                if (mode == MyMusic.eMusicMode.Classical == l.IsClassical) ccount++;
             }
         }
 		public DateTime LastAdded {

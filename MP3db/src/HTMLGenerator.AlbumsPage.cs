@@ -511,7 +511,7 @@ namespace MP3db
                     Track t = (Track)entry.Value;
                     // Mode 'M' takes every track, 'C' only classical tracks and 'N' only
                     // non-classical ones; any other mode adds nothing, so every call returns null.
-                    if (MyMusic.Mode == 'M' || (MyMusic.Mode == 'C' && t.IsClassical) || (MyMusic.Mode == 'N' && !t.IsClassical))
+                    if (MyMusic.Mode == MyMusic.eMusicMode.Standard || (MyMusic.Mode == MyMusic.eMusicMode.Classical && t.IsClassical) || (MyMusic.Mode == MyMusic.eMusicMode.NonClassical && !t.IsClassical))
                     {
                         if (TrackFiltered(t, filterText, tags, minRating))
                             _filteredTracks.Add(t);

@@ -234,7 +234,7 @@ namespace MP3db
 					// With no search text, no tags, no minimum rating and mode 'M', a group
 					// qualifies when it has any full album, and its count is g.Albums.Count.
 					// fullOnly has no effect on this path.
-					if (String.IsNullOrEmpty(filter) && TagsAreAllOff(tags) && minRating == 0 && MyMusic.Mode == 'M')
+					if (String.IsNullOrEmpty(filter) && TagsAreAllOff(tags) && minRating == 0 && MyMusic.Mode == MyMusic.eMusicMode.Standard)
 					{
 						filtered = g.Albums.Count > 0;
 						fullGroupAlbumCount=g.Albums.Count;
@@ -296,7 +296,7 @@ namespace MP3db
 						// For artist groups, and composer groups in classical mode, full albums
 						// not titled to this group are removed from the size used for the header
 						// font.
-						if ((GroupBy == GroupCollection.GroupField.GroupByComposer && MyMusic.Mode == 'C') || GroupBy == GroupCollection.GroupField.GroupbyArtist)
+						if ((GroupBy == GroupCollection.GroupField.GroupByComposer && MyMusic.Mode == MyMusic.eMusicMode.Classical) || GroupBy == GroupCollection.GroupField.GroupbyArtist)
 						{
 							foreach (Album a in g.Albums)
 							{
@@ -380,7 +380,7 @@ namespace MP3db
 							bool filtered = false;
 							// With no search text and no tags in mode 'M', every such artist is
 							// listed. minRating is not checked on this path.
-							if (String.IsNullOrEmpty(filter) && TagsAreAllOff(tags) && MyMusic.Mode == 'M') { filtered = true; }
+							if (String.IsNullOrEmpty(filter) && TagsAreAllOff(tags) && MyMusic.Mode == MyMusic.eMusicMode.Standard) { filtered = true; }
 							else
 							{
 								AlbumCollection albums = g.OtherAlbums.Merge(g.AlsoContributedTo);
@@ -427,10 +427,10 @@ namespace MP3db
 		public static bool ModeFiltered(Album a)
 		{
 			bool match = true;
-			if (MyMusic.Mode != 'M')
+			if (MyMusic.Mode != MyMusic.eMusicMode.Standard)
 			{
 				match = a.IsClassical;
-				if (MyMusic.Mode == 'N') { match = !match; }	// NOT Classical
+				if (MyMusic.Mode == MyMusic.eMusicMode.NonClassical) { match = !match; }	// NOT Classical
 			}
 			return match;
 		}

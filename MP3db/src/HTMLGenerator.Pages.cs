@@ -327,13 +327,13 @@
           AlbumCollection aclist = MyMusic._artistGroups.FindGroup(artistKey).Albums;
           if (!FullOnly)
             aclist = aclist.Merge(MyMusic._artistGroups.FindGroup(artistKey).OtherAlbums);
-          if (MyMusic.Mode == 'M')
+          if (MyMusic.Mode == MyMusic.eMusicMode.Standard)
             ac = aclist;
           else
           {
             foreach (Album a in aclist)
             {
-              if ((MyMusic.Mode == 'C' && a.IsClassical) || (MyMusic.Mode == 'N' && !a.IsClassical))
+              if ((MyMusic.Mode == MyMusic.eMusicMode.Classical && a.IsClassical) || (MyMusic.Mode == MyMusic.eMusicMode.NonClassical && !a.IsClassical))
                 ac.Add(a);
             }
           }
@@ -348,9 +348,9 @@
               if (MyMusic._albums.ContainsKey(albumKey))
               {
                 Album a = (Album)MyMusic._albums[albumKey];
-                if (MyMusic.Mode == 'M' ||                                              // covers all
-                    (MyMusic.Mode == 'C' && a.IsClassical) ||                           // covers only needed, not mixed
-                    (MyMusic.Mode == 'N' && !a.IsClassical))
+                if (MyMusic.Mode == MyMusic.eMusicMode.Standard ||                                              // covers all
+                    (MyMusic.Mode == MyMusic.eMusicMode.Classical && a.IsClassical) ||                           // covers only needed, not mixed
+                    (MyMusic.Mode == MyMusic.eMusicMode.NonClassical && !a.IsClassical))
                   ac.Add(a);
               }
             }

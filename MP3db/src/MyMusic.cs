@@ -62,7 +62,7 @@ namespace MP3db
         public static bool UseTags = true;
         public static bool UseRatings = true;
 
-        public static char Mode = 'M';  // Mode is M or T  - for now (used in filtering and excluding Albums)
+        public static char Mode = eMusicMode.Standard;  // one of eMusicMode's values (used in filtering and excluding Albums)
 
         // The values of Mode: all albums, classical albums only, non-classical albums only.
         public static class eMusicMode

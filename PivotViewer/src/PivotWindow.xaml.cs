@@ -45,7 +45,7 @@ namespace PivotViewer
 
     const int maxBands = 10;
 
-    char MusicMode = 'M';
+    char MusicMode = MyMusic.eMusicMode.Standard;
     Player Player;
 
     public enum AnimateStage { None = 0, PreScale = 1, Hide = 2, MoveRescale = 3, ZoomIn = 4, ZoomOut = 5 }
@@ -167,8 +167,8 @@ namespace PivotViewer
 
       albumSubset = _albumSubset;
 
-      if (mode == 'C') musoFiltered = "Classical";
-      else if (mode == 'N') musoFiltered = "Non-Classical";
+      if (mode == MyMusic.eMusicMode.Classical) musoFiltered = "Classical";
+      else if (mode == MyMusic.eMusicMode.NonClassical) musoFiltered = "Non-Classical";
       if (_albumSubset != null)
       {
         if (musoFiltered != "") musoFiltered += ", filtered by Muso";
@@ -279,7 +279,7 @@ namespace PivotViewer
           // non-classical, and M keeps all.
           if (a._albumCategory == Album.AlbumCategory.FullAlbum || a._albumCategory == Album.AlbumCategory.Compilation)
           {
-            if (MusicMode == 'M' || (MusicMode == 'C' && a.IsClassical) || (MusicMode == 'N' && (!a.IsClassical)))
+            if (MusicMode == MyMusic.eMusicMode.Standard || (MusicMode == MyMusic.eMusicMode.Classical && a.IsClassical) || (MusicMode == MyMusic.eMusicMode.NonClassical && (!a.IsClassical)))
             {
               albumCollection.Add(a);
             }
@@ -1263,7 +1263,7 @@ namespace PivotViewer
       }
 
       // Classical mode also offers periods and composer country codes as search presets.
-      if (MusicMode == 'C')
+      if (MusicMode == MyMusic.eMusicMode.Classical)
       {
         foreach (ReferenceDB.ClassicalPeriodRow pr in MyMusic.ReferenceDatabase.ClassicalPeriod.Rows)
         {
