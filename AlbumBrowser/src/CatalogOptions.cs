@@ -577,8 +577,7 @@ namespace AlbumBrowser
         {
             // This instance is only used to read the list of theme names.
             GenerateCatalog cat = new GenerateCatalog("muso", false, false, false);
-            List<string> catTheme = cat.GetThemes();
-            foreach (string s in catTheme)
+            foreach (string s in cat.GetThemes())
             {
                 theme.Items.Add(s);
             }

@@ -148,7 +148,7 @@ namespace AlbumBrowser {
             this.cat2.Name = "cat2";
             this.cat2.Size = new System.Drawing.Size(100, 20);
             this.cat2.TabIndex = 206;
-            this.cat2.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
+            this.cat2.TextChanged += new System.EventHandler(this.cat2_TextChanged);
             this.cat2.Validating += new System.ComponentModel.CancelEventHandler(this.tagValidating);
             // 
             // tag3
@@ -465,7 +465,7 @@ namespace AlbumBrowser {
             this.tag4label.Name = "tag4label";
             this.tag4label.Size = new System.Drawing.Size(140, 21);
             this.tag4label.TabIndex = 114;
-            this.tag4label.TextChanged += new System.EventHandler(this.textBox3_TextChanged);
+            this.tag4label.TextChanged += new System.EventHandler(this.tag4label_TextChanged);
             this.tag4label.Validating += new System.ComponentModel.CancelEventHandler(this.tagValidating);
             // 
             // tag45
@@ -509,7 +509,7 @@ namespace AlbumBrowser {
             this.tag6label.Name = "tag6label";
             this.tag6label.Size = new System.Drawing.Size(140, 21);
             this.tag6label.TabIndex = 118;
-            this.tag6label.TextChanged += new System.EventHandler(this.textBox4_TextChanged);
+            this.tag6label.TextChanged += new System.EventHandler(this.tag6label_TextChanged);
             this.tag6label.Validating += new System.ComponentModel.CancelEventHandler(this.tagValidating);
             // 
             // tag44
@@ -715,7 +715,7 @@ namespace AlbumBrowser {
             this.tag11label.Name = "tag11label";
             this.tag11label.Size = new System.Drawing.Size(140, 21);
             this.tag11label.TabIndex = 128;
-            this.tag11label.TextChanged += new System.EventHandler(this.textBox10_TextChanged);
+            this.tag11label.TextChanged += new System.EventHandler(this.tag11label_TextChanged);
             this.tag11label.Validating += new System.ComponentModel.CancelEventHandler(this.tagValidating);
             // 
             // tag40

@@ -176,20 +176,20 @@ namespace AlbumBrowser
             return cleared;
         }
 
-        // named after the boxes' first names; a name is checked by tagValidating when it is left
-        private void textBox2_TextChanged(object sender, EventArgs e)
+        // a name is checked by tagValidating when its box is left
+        private void cat2_TextChanged(object sender, EventArgs e)
         {
         }
 
-        private void textBox3_TextChanged(object sender, EventArgs e)
+        private void tag4label_TextChanged(object sender, EventArgs e)
         {
         }
 
-        private void textBox4_TextChanged(object sender, EventArgs e)
+        private void tag6label_TextChanged(object sender, EventArgs e)
         {
         }
 
-        private void textBox10_TextChanged(object sender, EventArgs e)
+        private void tag11label_TextChanged(object sender, EventArgs e)
         {
         }
 
@@ -237,7 +237,7 @@ namespace AlbumBrowser
             }
         }
 
-        private void cbWInamp_CheckedChanged(object sender, EventArgs e)
+        private void cbWinamp_CheckedChanged(object sender, EventArgs e)
         {
             playerCheck(cbWinamp);
         }
@@ -264,7 +264,7 @@ namespace AlbumBrowser
             classicalComposersBox.Visible = classicalSpecialized.Checked;
         }
 
-        private void groupBox12_Enter(object sender, EventArgs e)
+        private void classicalComposersBox_Enter(object sender, EventArgs e)
         {
         }
 

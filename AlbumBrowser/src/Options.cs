@@ -451,7 +451,7 @@ namespace AlbumBrowser
             this.cbWinamp.TabIndex = 0;
             this.cbWinamp.Text = "Winamp";
             this.cbWinamp.UseVisualStyleBackColor = true;
-            this.cbWinamp.CheckedChanged += new System.EventHandler(this.cbWInamp_CheckedChanged);
+            this.cbWinamp.CheckedChanged += new System.EventHandler(this.cbWinamp_CheckedChanged);
             this.amazonBox.Controls.Add(this.ca);
             this.amazonBox.Controls.Add(this.fr);
             this.amazonBox.Controls.Add(this.jp);
@@ -643,7 +643,7 @@ namespace AlbumBrowser
             this.classicalComposersBox.TabStop = false;
             this.classicalComposersBox.Text = " Composer Roster ";
             this.classicalComposersBox.Visible = false;
-            this.classicalComposersBox.Enter += new System.EventHandler(this.groupBox12_Enter);
+            this.classicalComposersBox.Enter += new System.EventHandler(this.classicalComposersBox_Enter);
             this.label47.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.label47.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

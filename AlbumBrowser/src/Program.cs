@@ -88,9 +88,9 @@ namespace AlbumBrowser {
             // check for availability of shared folder which will contain index and config
             // the shared folder is stored in muso.ini in the install folder
             IniReader iniReader = new IniReader(Path.Combine(Environment.CurrentDirectory, "muso.ini"));
-            string fn = iniReader.ReadString("Settings", "sharedFolder", "");
-            if (fn != "") {
-                MyMusic.SharedMusoFolder = fn;
+            string sharedFolder = iniReader.ReadString("Settings", "sharedFolder", "");
+            if (sharedFolder != "") {
+                MyMusic.SharedMusoFolder = sharedFolder;
             }
 
             if (argv.Length > 0 && argv[0].ToLower() == "debug") {

@@ -534,12 +534,12 @@ namespace AlbumBrowser {
 
 			// Each entry is comma separated with at least four fields: field 2 holds "True" or
 			// "False" and field 3 the check box name.
-			cols = (StringCollection)(AlbumBrowser.Properties.Settings.Default.DataGridViewFormColumns);
+			cols = AlbumBrowser.Properties.Settings.Default.DataGridViewFormColumns;
 
 			//Go through the list, setting the required visibilty for each
 			for (int i = 0; i < cols.Count; i++) {
 
-				CustomFunctions.LogDebug.WriteLine(". {0}", (object)cols[i]);
+				CustomFunctions.LogDebug.WriteLine(". {0}", cols[i]);
 
 				//break the list item into tuples
 				string[] tuple = cols[i].Split(',');
@@ -583,7 +583,7 @@ namespace AlbumBrowser {
 					}
 				}
 
-				CustomFunctions.LogDebug.WriteLine(". {0}", (object)cols[i]);
+				CustomFunctions.LogDebug.WriteLine(". {0}", cols[i]);
 
 			}
 

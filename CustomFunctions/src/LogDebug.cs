@@ -21,25 +21,25 @@ public class LogDebug
     /// </summary>
     static string debugPrefix() {
         if (!_timings) { return ""; }
-        string _class = "";
+        string prefix = "";
         if (!sw.IsRunning) { sw.Start(); }
 
         diff = sw.Elapsed;
         if(diff.TotalMilliseconds == 0) {
-            _class += "[       ] ";
+            prefix += "[       ] ";
         } else if (diff.TotalMilliseconds <= 20) {
-            _class += String.Format("[   .{0}] ", diff.TotalMilliseconds.ToString("000"));
+            prefix += String.Format("[   .{0}] ", diff.TotalMilliseconds.ToString("000"));
         } else {
-            _class += String.Format("[{0,7}] ", diff.TotalSeconds.ToString("0.000"));
+            prefix += String.Format("[{0,7}] ", diff.TotalSeconds.ToString("0.000"));
         }
         sw.Reset();
         sw.Start();
         double currentCPU = Process.GetCurrentProcess().TotalProcessorTime.TotalSeconds;
         // lastCPU starts at zero, so the first prefix shows the process's total CPU time so far.
         double diffCPU = currentCPU - lastCPU;
-        _class += String.Format("[{0}] ", diffCPU.ToString("0.000"));
+        prefix += String.Format("[{0}] ", diffCPU.ToString("0.000"));
         lastCPU = currentCPU;
-        return _class;
+        return prefix;
     }
 
 	public static bool DebugFileOn = false;
@@ -114,7 +114,7 @@ public class LogDebug
 	{
 		if (Trace.Listeners.Count > 1 && !SuspendLogging)
 		{
-			Trace.Write(String.Format("{0}", string.Format(txt, args)));
+			Trace.Write(string.Format(txt, args));
 		}
 	}
 
