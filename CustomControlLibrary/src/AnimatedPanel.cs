@@ -28,7 +28,7 @@ namespace CustomControlLibrary
 		public int shapeRenderCount;
 		public int tickSkipCount;
 		private SpriteCollection _sprites = new SpriteCollection();
-		private System.Windows.Forms.Timer wt = new System.Windows.Forms.Timer();
+		private System.Windows.Forms.Timer animationTimer = new System.Windows.Forms.Timer();
 		public System.Windows.Forms.Label point;
 		private System.Drawing.Rectangle _limits;
 		private System.Drawing.Rectangle _visibleWindow;
@@ -69,7 +69,7 @@ namespace CustomControlLibrary
 		{
 			InitializeComponent();
 
-			wt.Tick += new EventHandler(wt_Tick);
+			animationTimer.Tick += new EventHandler(animationTimer_Tick);
 
 			_sprites = new SpriteCollection();
 
@@ -159,8 +159,8 @@ namespace CustomControlLibrary
 
 			tickCount = 0;
 			tickTotal = tickTot;
-			wt.Interval = tickSize;
-			wt.Enabled = true;
+			animationTimer.Interval = tickSize;
+			animationTimer.Enabled = true;
 			// The start time is recorded so later ticks can measure how far behind the animation
 			// has fallen.
 			swapStarted = System.Environment.TickCount; 
@@ -203,7 +203,7 @@ namespace CustomControlLibrary
 			base.OnSizeChanged (e);
 		}
 
-		private void wt_Tick(object sender, EventArgs e)
+		private void animationTimer_Tick(object sender, EventArgs e)
 		{
 			swapTickCount ++;
 			tickCount ++;
@@ -221,7 +221,7 @@ namespace CustomControlLibrary
 				}
 				AnimateInProgress = false;
 				Invalidate();
-				wt.Enabled = false;
+				animationTimer.Enabled = false;
 			}
 			else if (tickCount < tickTotal)
 			{
@@ -238,7 +238,7 @@ namespace CustomControlLibrary
 					// When the animation runs late, frames are skipped. Ticks with tickCount%4 < 3
 					// are dropped once 500ms behind; even ticks are dropped once 250ms behind.
 					// Sprite positions still advance on every tick.
-					if (System.Environment.TickCount - swapStarted > tickCount * wt.Interval + 500)
+					if (System.Environment.TickCount - swapStarted > tickCount * animationTimer.Interval + 500)
 					{
 						//Skip drawing it
 						tickSkipCount ++; 
@@ -247,7 +247,7 @@ namespace CustomControlLibrary
 				}
 				if (tickCount % 2 == 0)
 				{
-					if (System.Environment.TickCount - swapStarted > tickCount * wt.Interval + 250)
+					if (System.Environment.TickCount - swapStarted > tickCount * animationTimer.Interval + 250)
 					{
 						//Skip drawing it
 						tickSkipCount ++; 
@@ -260,7 +260,7 @@ namespace CustomControlLibrary
 			}
 			else
 			{
-				wt.Enabled = false;
+				animationTimer.Enabled = false;
 			}
 		}
 

@@ -50,14 +50,14 @@ namespace CustomControlLibrary
         // calculate ideal text colour based on contrast
         public static Color IdealTextColor(Color bg)
         {
-            int diff = 125;
+            int threshold = 125;
 
             // The background's luminance is taken from weighted RGB. For example, pure blue (0, 0,
             // 255) gives 29, so 255 minus 29 is 226, which is at least 125, and white text is
             // chosen.
-            int nThreshold = Convert.ToInt32(bg.R * 0.299 + bg.G * 0.587 + bg.B * 0.114);
+            int luminance = Convert.ToInt32(bg.R * 0.299 + bg.G * 0.587 + bg.B * 0.114);
 
-            if ((255 - nThreshold) >= diff)
+            if ((255 - luminance) >= threshold)
                 return Color.White;
             else
                 return Color.Black;

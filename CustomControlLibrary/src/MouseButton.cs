@@ -16,7 +16,7 @@ namespace CustomControlLibrary
         Image image3;
         Image bimage2;
         Image bimage3;
-        Image bimage;
+        Image savedImage;
 
         private System.ComponentModel.IContainer components;
 
@@ -104,13 +104,13 @@ namespace CustomControlLibrary
         protected override void OnMouseEnter(EventArgs e)
         {
 
-            bimage = Image;
+            savedImage = Image;
             Image = image2;
         }
         protected override void OnMouseLeave(EventArgs e)
         {
 
-            Image = bimage;
+            Image = savedImage;
         }
         /// <summary>
         /// The base handlers are called in this and the next override, so MouseDown and MouseUp

@@ -77,8 +77,7 @@ namespace CustomControlLibrary
                 }
                 else
                 {
-                    int i = int.Parse(this.Text.Replace("...", ""));
-                    return i;
+                    return int.Parse(this.Text.Replace("...", ""));
                 }
             }
         }
@@ -97,8 +96,7 @@ namespace CustomControlLibrary
                 }
                 else
                 {
-                    decimal d = decimal.Parse(this.Text.Replace("...", ""));
-                    return d;
+                    return decimal.Parse(this.Text.Replace("...", ""));
                 }
             }
         }

@@ -12,7 +12,7 @@ namespace CustomControlLibrary
     public class PanelBorder : Panel
     {
         private Color _borderColor = Color.Gold;
-        private int _h = 0;
+        private int _transitionHeight = 0;
         private int _borderWidth = 1;
         private AnchorStyles _borders = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
@@ -45,19 +45,19 @@ namespace CustomControlLibrary
 
             // With a smooth fade and no transition height, the gradient runs from top colour to
             // bottom colour over the full height.
-            if (_smooth && _h <= 0)
+            if (_smooth && _transitionHeight <= 0)
             {
                 backgroundBrush = new LinearGradientBrush(this.ClientRectangle, _topColor, _bottomColor, 90.0F);
                 graphics.FillRectangle(backgroundBrush, this.ClientRectangle);
             }
-            else if (_smooth && _h > 0)
+            else if (_smooth && _transitionHeight > 0)
             {
                 // With a transition height set, the panel is filled with the bottom colour first
-                // and only the top _h pixels get the gradient, so the gradient's lower edge blends
+                // and only the top _transitionHeight pixels get the gradient, so the gradient's lower edge blends
                 // into the flat fill.
                 backgroundBrush = new SolidBrush(_bottomColor);
                 graphics.FillRectangle(backgroundBrush, this.ClientRectangle);
-                var gradRectangle = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width, _h);
+                var gradRectangle = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width, _transitionHeight);
                 backgroundBrush = new LinearGradientBrush(gradRectangle, _topColor, _bottomColor, 90.0F);
                 graphics.FillRectangle(backgroundBrush, gradRectangle);
             }
@@ -66,9 +66,9 @@ namespace CustomControlLibrary
                 backgroundBrush = new SolidBrush(_bottomColor);
                 graphics.FillRectangle(backgroundBrush, this.ClientRectangle);
                 // Without a smooth fade the top colour fades to a translucent copy of itself over
-                // the upper half (less one pixel) when _h is not positive. For example, a 100
+                // the upper half (less one pixel) when _transitionHeight is not positive. For example, a 100
                 // pixel tall panel gets a 49 pixel highlight.
-                var gradRectangle = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width, _h <= 0 ? this.ClientRectangle.Height / 2 - 1 : _h);
+                var gradRectangle = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width, _transitionHeight <= 0 ? this.ClientRectangle.Height / 2 - 1 : _transitionHeight);
                 // Alpha 100 of 255 keeps the top colour partly see-through at the lower edge of
                 // the highlight, so the bottom colour shows through.
                 if (gradRectangle.Height > 0)
@@ -235,14 +235,14 @@ namespace CustomControlLibrary
         {
             get
             {
-                return _h;
+                return _transitionHeight;
             }
 
             set
             {
                 // Zero or a negative value means there is no explicit transition height, and
                 // OnPaintBackground falls back to its default layout.
-                _h = value;
+                _transitionHeight = value;
 
                 this.Invalidate();
             }

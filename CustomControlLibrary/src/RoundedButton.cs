@@ -16,7 +16,7 @@ namespace CustomControlLibrary
         /// Set while the mouse is over the button; picks the focus border colour, unrelated to
         /// keyboard focus.
         /// </summary>
-        private bool focus;
+        private bool mouseOver;
         /// <summary>
         /// Never assigned in the shown code; DefaultSize falls back to Font while it is null.
         /// </summary>
@@ -134,7 +134,7 @@ namespace CustomControlLibrary
                     pen = new Pen(Color.FromArgb(225, Color.White));
                 }
                 else
-                    if (focus)
+                    if (mouseOver)
                         pen = new Pen(Color.FromArgb(175, _focusBorderColor));
                     else
                         pen = new Pen(Color.FromArgb(150, Color.White));
@@ -250,13 +250,13 @@ namespace CustomControlLibrary
 
         protected override void OnMouseEnter(EventArgs ea)
         {
-            focus = true;
+            mouseOver = true;
             Refresh();
         }
 
         protected override void OnMouseLeave(EventArgs ea)
         {
-            focus = false;
+            mouseOver = false;
             Refresh();
         }
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.ComponentModel;
 using System.Drawing.Design;
 
 namespace CustomControlLibrary
@@ -34,14 +33,14 @@ namespace CustomControlLibrary
         /// <summary>
         /// Header band height; 0 turns the header band off.
         /// </summary>
-        private int _hh = 28;
-        private string _ht = "Rounded Panel";
-        private Font _hf = new System.Drawing.Font("Tahoma", 12);
+        private int _headerHeight = 28;
+        private string _headerText = "Rounded Panel";
+        private Font _headerFont = new System.Drawing.Font("Tahoma", 12);
         private Image _image;
         /// <summary>
         /// Horizontal alignment of the header text; the vertical alignment is always centred.
         /// </summary>
-        private StringAlignment _ha;
+        private StringAlignment _headerAlignment;
         private IContainer components;
         
 
@@ -94,19 +93,19 @@ namespace CustomControlLibrary
         /// Stored as an absolute value, so the header height is never negative.
         /// </summary>
         [DefaultValue(28), Browsable(true), Category("Appearance")]
-        public int HeaderHeight { get { return _hh; } set { _hh = Math.Abs(value); Invalidate(); } }
+        public int HeaderHeight { get { return _headerHeight; } set { _headerHeight = Math.Abs(value); Invalidate(); } }
 
         [DefaultValue("Rounded Panel"), Browsable(true), Category("Appearance")]
-        public string HeaderText { get { return _ht; } set { _ht = value; Invalidate(); } }
+        public string HeaderText { get { return _headerText; } set { _headerText = value; Invalidate(); } }
 
         [Browsable(true), Category("Appearance")]
-        public Font HeaderFont { get { return _hf; } set { _hf = value; Invalidate(); } }
+        public Font HeaderFont { get { return _headerFont; } set { _headerFont = value; Invalidate(); } }
 
         [Browsable(true), Category("Appearance")]
         public StringAlignment HeaderAlignment
         {
-            get { return _ha; }
-            set { _ha = value; Invalidate(); }
+            get { return _headerAlignment; }
+            set { _headerAlignment = value; Invalidate(); }
         }
 
 
@@ -237,10 +236,10 @@ namespace CustomControlLibrary
                     e.Graphics.FillPath(lgb, fpath);
 
                     //draw header
-                    if (_hh > 0)
+                    if (_headerHeight > 0)
                     {
                         // The header is only as wide as the face, so it stays off the shadow.
-                        Rectangle hr = new Rectangle(0, 0, this.Width - sOff - 1, _hh);
+                        Rectangle hr = new Rectangle(0, 0, this.Width - sOff - 1, _headerHeight);
 
                         GraphicsPath hpath = GetRoundTopPath(hr, radius);
 
@@ -259,18 +258,18 @@ namespace CustomControlLibrary
                     }
 
                     //draw title
-                    if (_ht != "")
+                    if (_headerText != "")
                     {
                         StringFormat sf = new StringFormat();
 
-                        sf.Alignment = _ha;
+                        sf.Alignment = _headerAlignment;
                         sf.LineAlignment = StringAlignment.Center;
 
                         using (SolidBrush sb = new SolidBrush(this.ForeColor))
                         {
                             // Uses the raw shadow offset, not the clamped one, and the layout box
                             // is 3 pixels taller than the header.
-                            e.Graphics.DrawString(_ht, _hf, sb, new RectangleF(4, 0, this.Width - 8 - _shadowOffSet, _hh + 3), sf);
+                            e.Graphics.DrawString(_headerText, _headerFont, sb, new RectangleF(4, 0, this.Width - 8 - _shadowOffSet, _headerHeight + 3), sf);
                         }
                     }
 

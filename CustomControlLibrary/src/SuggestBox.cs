@@ -24,7 +24,7 @@ namespace CustomControlLibrary
         int lineHeight = 14;
         TextBox masterTextBox;
         ArrayList matches;
-        ArrayList matches2;
+        ArrayList substringMatches;
         int cursorLine;
         /// <summary>
         /// Maximum number of suggestions shown; if there are more matches than this, the dropdown
@@ -32,10 +32,10 @@ namespace CustomControlLibrary
         /// </summary>
         short _lines = 3;
         short _chars = 2;
-        AutoCompleteStringCollection acsc;
+        AutoCompleteStringCollection wordList;
         int mouseLine;
-        Color _hbg = Color.LightSteelBlue;
-        Color _hfg = Color.Black;
+        Color _hiliteBackground = Color.LightSteelBlue;
+        Color _hiliteForeground = Color.Black;
         int prevLine;
         /// <summary>
         /// Required designer variable.
@@ -220,11 +220,11 @@ namespace CustomControlLibrary
         {
             get
             {
-                return _hbg;
+                return _hiliteBackground;
             }
             set
             {
-                _hbg = value;
+                _hiliteBackground = value;
                 Invalidate();
             }
         }
@@ -236,11 +236,11 @@ namespace CustomControlLibrary
         {
             get
             {
-                return _hfg;
+                return _hiliteForeground;
             }
             set
             {
-                _hfg = value;
+                _hiliteForeground = value;
                 Invalidate();
             }
         }
@@ -318,7 +318,7 @@ namespace CustomControlLibrary
                 Visible = false;
                 calcSize();
                 cursorLine = 0;
-                acsc = masterTextBox.AutoCompleteCustomSource;
+                wordList = masterTextBox.AutoCompleteCustomSource;
 
             }
         }
@@ -403,8 +403,8 @@ namespace CustomControlLibrary
             if(!String.IsNullOrEmpty(masterTextBox.Text) && masterTextBox.Text.Length >= _chars){
                 string p = RemoveAccents(masterTextBox.Text).ToUpper();
                 matches = new ArrayList();
-                matches2 = new ArrayList();
-                foreach (string test in acsc)
+                substringMatches = new ArrayList();
+                foreach (string test in wordList)
                 {
 
                     // Matching ignores case and accents on both sides; an entry equal to the
@@ -423,7 +423,7 @@ namespace CustomControlLibrary
                             }
                             else
                             {
-                                matches2.Add(test);
+                                substringMatches.Add(test);
                             }
                         }
                         else
@@ -434,13 +434,13 @@ namespace CustomControlLibrary
                 }
                 // Substring-only matches are used only when there are no word-start matches, or
                 // when both lists together fit within NumLines.
-                if (matches.Count == 0 && matches2.Count <= _lines)
+                if (matches.Count == 0 && substringMatches.Count <= _lines)
                 {
-                    matches = matches2;
+                    matches = substringMatches;
                 }
-                else if (matches2.Count + matches.Count <= _lines)
+                else if (substringMatches.Count + matches.Count <= _lines)
                 {
-                    foreach (string m in matches2)
+                    foreach (string m in substringMatches)
                     {
                         matches.Add(m);
                     }
