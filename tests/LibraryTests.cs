@@ -178,7 +178,7 @@ namespace Tests
             NewLibrary();
             Add("A", "1.mp3", "Artist", "Old Name");
             MyMusic.CollateAlbums(1, 0, null, null);
-            Album a = (Album)MyMusic._albums.Values.Cast<Album>().Single();
+            Album a = MyMusic._albums.Values.Cast<Album>().Single();
             Directory.CreateDirectory(AlbumDataManager.coverFolder);
             Directory.CreateDirectory(AlbumDataManager.thumbnailFolder);
             File.WriteAllText(a.NewCoverFileName(), "cover");

@@ -173,7 +173,7 @@ namespace Tests
                     Playlist = () => File.ReadAllLines(Path.Combine(dir, "foobar2000.m3u"));
                 }
                 else if (name == Player.ITUNES)
-                    Playlist = () => ((IITPlaylist)new iTunesAppClass().LibrarySource.Playlists.get_ItemByName("muso")).Tracks
+                    Playlist = () => new iTunesAppClass().LibrarySource.Playlists.get_ItemByName("muso").Tracks
                         .Cast<IITFileOrCDTrack>().Select(t => t.Location).ToArray();
                 else
                 {

@@ -255,7 +255,7 @@ namespace PivotViewer
                     // target. This makes the final position come from the drawing, not from a
                     // transform.
                     Offset = new Vector(0, 0);
-                    DoPaint(new Point(toPoint.X, toPoint.Y));
+                    DoPaint(toPoint);
                     if (indexNo == debugAlbum) LogDebug.WriteLine(". finish #{0} @ [{1},{2}]", indexNo, toPoint.X, toPoint.Y);
                     ToBeMoved = false;
                     Visible = true;

@@ -26,8 +26,8 @@ namespace PivotViewer
 
         int qualCount = 0;
 
-        Border b = new Border();
-        private Label l = new Label();
+        Border border = new Border();
+        private Label caption = new Label();
 
     	public String Label = "";
 
@@ -44,24 +44,24 @@ namespace PivotViewer
             // look.
             IsEnabledChanged += new DependencyPropertyChangedEventHandler(FilterButton_IsEnabledChanged);
 
-            b.Margin = new Thickness(0, 2, 0, 2);
-            b.BorderBrush = Brushes.Black;
-            b.BorderThickness = new Thickness(1);
-            b.CornerRadius = new CornerRadius(4);
-            b.Background = Brushes.White;
+            border.Margin = new Thickness(0, 2, 0, 2);
+            border.BorderBrush = Brushes.Black;
+            border.BorderThickness = new Thickness(1);
+            border.CornerRadius = new CornerRadius(4);
+            border.Background = Brushes.White;
 
-            l.HorizontalAlignment = HorizontalAlignment.Center;
-            l.FontSize = 10;
-    		l.VerticalAlignment = VerticalAlignment.Center;
-            l.Content = label;
-            l.Background = Brushes.Transparent;
+            caption.HorizontalAlignment = HorizontalAlignment.Center;
+            caption.FontSize = 10;
+    		caption.VerticalAlignment = VerticalAlignment.Center;
+            caption.Content = label;
+            caption.Background = Brushes.Transparent;
             // The panel has no Click event of its own, so releasing the mouse on the label is what
             // toggles the button.
-            l.MouseLeftButtonUp += new MouseButtonEventHandler(l_MouseLeftButtonUp);
+            caption.MouseLeftButtonUp += new MouseButtonEventHandler(caption_MouseLeftButtonUp);
 
             
-            b.Child = l;
-            Children.Add(b);
+            border.Child = caption;
+            Children.Add(border);
 
         }
 
@@ -70,7 +70,7 @@ namespace PivotViewer
             doColour();
         }
 
-        void l_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        void caption_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             this.IsChecked = !this.IsChecked;
         }
@@ -110,22 +110,22 @@ namespace PivotViewer
         {
             if (!this.IsEnabled)
             {
-                b.Background = Brushes.WhiteSmoke;
-                b.BorderBrush = Brushes.LightGray;
-                l.Foreground = Brushes.LightGray;
+                border.Background = Brushes.WhiteSmoke;
+                border.BorderBrush = Brushes.LightGray;
+                caption.Foreground = Brushes.LightGray;
             }
             else
                 if (isChecked)
                 {
-                    b.Background = Brushes.LemonChiffon;
-                    b.BorderBrush = Brushes.Black;
-                    l.Foreground = Brushes.Black;
+                    border.Background = Brushes.LemonChiffon;
+                    border.BorderBrush = Brushes.Black;
+                    caption.Foreground = Brushes.Black;
                 }
                 else
                 {
-                    b.Background = Brushes.White;
-    				b.BorderBrush = Brushes.Black;
-                    l.Foreground = Brushes.Black;
+                    border.Background = Brushes.White;
+    				border.BorderBrush = Brushes.Black;
+                    caption.Foreground = Brushes.Black;
                 }
 
         }

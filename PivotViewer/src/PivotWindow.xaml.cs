@@ -770,19 +770,19 @@ namespace PivotViewer
       else
         titledArtists.Visibility = Visibility.Visible;
 
-      string wikiUrl = "";
-      string artistTags = "";
-      string artistCorrection = "";
-      string albumTags = "";
+      string summary = "";
+      string info = "";
+      string smallImageUrl = "";
+      string largeImageUrl = "";
 
-      AlbumDataManager.GetLastFMAlbumData(detailAlbum.Album.TitledArtists, detailAlbum.Album.Name, detailAlbum.Album.Id, out wikiUrl, out artistTags, out artistCorrection, out albumTags, 999);
+      AlbumDataManager.GetLastFMAlbumData(detailAlbum.Album.TitledArtists, detailAlbum.Album.Name, detailAlbum.Album.Id, out summary, out info, out smallImageUrl, out largeImageUrl, 999);
 
-      if (String.IsNullOrEmpty(wikiUrl))
+      if (String.IsNullOrEmpty(summary))
         albumInfo.Visibility = Visibility.Collapsed;
       else
       {
         albumInfo.Visibility = Visibility.Visible;
-        albumInfo.Text = HtmlRemoval.StripTagsRegexCompiled(wikiUrl);
+        albumInfo.Text = HtmlRemoval.StripTagsRegexCompiled(summary);
       }
 
       detailInner.Children.Clear();
@@ -1218,7 +1218,7 @@ namespace PivotViewer
         // Year 0 gets no year box and no preset.
         if (a.Year != 0)
         {
-          string yearKey = (string)a.Year.ToString();
+          string yearKey = a.Year.ToString();
 
           if (!filterYears.ContainsID(yearKey))
           {
@@ -1486,9 +1486,9 @@ namespace PivotViewer
         foreach (FilterButton aBox in filterAlbumNames.SortedTickedButtons)
           addFilterSummary("Album Name", aBox.Label);
 
-        // Visibility.Visible is 0 in WPF. A showing clear button is how doRefresh knows that
+        // A showing clear button is how doRefresh knows that
         // filter group is active.
-        if ((byte)ratingClear.Visibility == 0)
+        if (ratingClear.Visibility == Visibility.Visible)
           addFilterSummary("Album Score", ratingRange.Content.ToString());
 
         foreach (FilterCheckbox aBox in filterGenres.SortedTickedBoxes)
@@ -1513,16 +1513,16 @@ namespace PivotViewer
           // Each flag starts true for a group with no active filter. In an active group, any
           // ticked item containing the album sets it true. VisibleForAll then decides from the
           // seven flags.
-          bool m_ratings = (byte)ratingClear.Visibility == 0 ? false : true;
-          bool m_artists = (byte)artistClear.Visibility == 0 ? false : true;
-          bool m_genres = (byte)genreClear.Visibility == 0 ? false : true;
-          bool m_years = (byte)yearsClear.Visibility == 0 ? false : true;
-          bool m_labels = (byte)labelsClear.Visibility == 0 ? false : true;
-          bool m_albumnames = (byte)albumNameClear.Visibility == 0 ? false : true;
+          bool m_ratings = ratingClear.Visibility != Visibility.Visible;
+          bool m_artists = artistClear.Visibility != Visibility.Visible;
+          bool m_genres = genreClear.Visibility != Visibility.Visible;
+          bool m_years = yearsClear.Visibility != Visibility.Visible;
+          bool m_labels = labelsClear.Visibility != Visibility.Visible;
+          bool m_albumnames = albumNameClear.Visibility != Visibility.Visible;
 
 
           // Then apply ratings filter
-          if ((byte)ratingClear.Visibility == 0)
+          if (ratingClear.Visibility == Visibility.Visible)
           {
             // The rating is rounded to one decimal to match the slider's 0.1 steps, and both
             // bounds are inclusive.
@@ -1532,35 +1532,35 @@ namespace PivotViewer
               m_ratings = true;
           }
 
-          if ((byte)albumNameClear.Visibility == 0)
+          if (albumNameClear.Visibility == Visibility.Visible)
           {
             foreach (FilterButton fb in filterAlbumNames.TickedButtons)
               if (fb.ContainsAlbumID(a.Id))
                 m_albumnames = true;
           }
 
-          if ((byte)artistClear.Visibility == 0)
+          if (artistClear.Visibility == Visibility.Visible)
           {
             foreach (FilterCheckbox cb in filterArtists.TickedBoxes)
               if (cb.ContainsAlbumID(a.Id))
                 m_artists = true;
           }
 
-          if ((byte)genreClear.Visibility == 0)
+          if (genreClear.Visibility == Visibility.Visible)
           {
             foreach (FilterCheckbox cb in filterGenres.TickedBoxes)
               if (cb.ContainsAlbumID(a.Id))
                 m_genres = true;
           }
 
-          if ((byte)yearsClear.Visibility == 0)
+          if (yearsClear.Visibility == Visibility.Visible)
           {
             foreach (FilterCheckbox cb in filterYears.TickedBoxes)
               if (cb.ContainsAlbumID(a.Id))
                 m_years = true;
           }
 
-          if ((byte)labelsClear.Visibility == 0)
+          if (labelsClear.Visibility == Visibility.Visible)
           {
             foreach (FilterCheckbox cb in filterLabels.TickedBoxes)
               if (cb.ContainsAlbumID(a.Id))
@@ -1632,12 +1632,12 @@ namespace PivotViewer
       {
         Album lastAlbum = null;
 
-        // alL holds one AlbumCollection per distinct band value (a narrow band), and vall holds
-        // the matching values. A new value opens a new narrow band, but every album is added to
-        // the latest one, so grouping is right only where equal values are adjacent in
-        // viewCollection.
-        ArrayList alL = new ArrayList();
-        ArrayList vall = new ArrayList();
+        // narrowBands holds one AlbumCollection per distinct band value (a narrow band), and
+        // narrowBandValues holds the matching values. A new value opens a new narrow band, but
+        // every album is added to the latest one, so grouping is right only where equal values
+        // are adjacent in viewCollection.
+        ArrayList narrowBands = new ArrayList();
+        ArrayList narrowBandValues = new ArrayList();
 
         foreach (Album a in viewCollection)
         {
@@ -1645,13 +1645,13 @@ namespace PivotViewer
 
           currentCheckClause = albumAttributeBandValue(a);
 
-          if (!vall.Contains(currentCheckClause))
+          if (!narrowBandValues.Contains(currentCheckClause))
           {
-            alL.Add(new AlbumCollection());
-            vall.Add(currentCheckClause);
+            narrowBands.Add(new AlbumCollection());
+            narrowBandValues.Add(currentCheckClause);
           }
 
-          ((AlbumCollection)alL[alL.Count - 1]).Add(a);
+          ((AlbumCollection)narrowBands[narrowBands.Count - 1]).Add(a);
         }
 
         // Number of artists (clauses) to the albums
@@ -1659,30 +1659,30 @@ namespace PivotViewer
 
         // An empty value marks unclassified albums. If the first or last narrow band is
         // unclassified, one wide band is kept for it and the rest share the other 9.
-        bool firstBandUnclassified = vall[0].ToString() == "";
-        bool lastBandUnclassified = vall[alL.Count - 1].ToString() == "";
+        bool firstBandUnclassified = narrowBandValues[0].ToString() == "";
+        bool lastBandUnclassified = narrowBandValues[narrowBands.Count - 1].ToString() == "";
 
         // Number of (usable) wide bands we have to play with
         int wideBandCount = maxBands - ((!firstBandUnclassified && !lastBandUnclassified) ? 0 : 1);
 
         // Number of clauses to a wide band
-        int multipleBandCount = alL.Count > wideBandCount ? wideBandCount : alL.Count;
+        int multipleBandCount = narrowBands.Count > wideBandCount ? wideBandCount : narrowBands.Count;
 
         // If lots of narrow bands to go into limited number of wide ones, use the ceiling to get the largest
-        int bandSplit = (int)Math.Ceiling((double)alL.Count / (double)multipleBandCount);
+        int bandSplit = (int)Math.Ceiling((double)narrowBands.Count / (double)multipleBandCount);
 
         // Example: 23 narrow bands, none unclassified. multipleBandCount is 10 and bandSplit is
         // ceil(2.3) = 3, so narrow band i goes to wide band i / 3 and only bands 0 to 7 are used.
-        LogDebug.WriteLine("DIVIDE {0} NARROW BANDS (in {2}'s) INTO UP TO {1} WIDE BANDS", alL.Count, multipleBandCount, bandSplit);
+        LogDebug.WriteLine("DIVIDE {0} NARROW BANDS (in {2}'s) INTO UP TO {1} WIDE BANDS", narrowBands.Count, multipleBandCount, bandSplit);
 
         /****************************************************************************************/
 
-        foreach (AlbumCollection dd in alL)
+        foreach (AlbumCollection narrowBand in narrowBands)
         {
           // A leading unclassified band takes wide band 0 and shifts the others up by one.
           // Elsewhere an unclassified band takes the band after the last one filled. Results are
           // clamped to 0..9.
-          if (vall[narrowBandCount].ToString() == "") // unclassified ('') goes first if it is first, otherwise after the previous band
+          if (narrowBandValues[narrowBandCount].ToString() == "") // unclassified ('') goes first if it is first, otherwise after the previous band
             thisBand = firstBandUnclassified ? 0 : lastBand + 1;
           else
             // Add 1 to skip past the unclassified band if our first band is unclassified
@@ -1693,7 +1693,7 @@ namespace PivotViewer
           else if (thisBand < 0) thisBand = 0;
 
           // Add all the Albums in the next narrow band into their respective BandVisual (by thisBand)
-          foreach (Album b in dd)
+          foreach (Album b in narrowBand)
           {
             ((AlbumVisual)allVisuals[b.Id]).Band = thisBand;
 
@@ -1849,7 +1849,7 @@ namespace PivotViewer
 
       LogDebug.WriteLine("Iterate Albums in View");
 
-      int c = 0;
+      int movingCount = 0;
       int mr = 0;
       int mc = 0;
       double bandPointX = 0;
@@ -1890,7 +1890,7 @@ namespace PivotViewer
             }
 
             av.SetMoveTo(bandPointX + ((mc + 1) * (asize + pad)), bandPointY + (mr * (asize + pad)));
-            c++;
+            movingCount++;
             av.ToBeHidden = false;
 
             mc++;
@@ -1914,7 +1914,7 @@ namespace PivotViewer
             else
             {
               av.SetMoveTo(mc * (asize + pad), mr * (asize + pad));
-              c++;
+              movingCount++;
             }
             av.ToBeHidden = false;
 
@@ -1966,7 +1966,7 @@ namespace PivotViewer
       else
       {
         // Over 1000 moving albums, use half the frames.
-        if (c > 1000)
+        if (movingCount > 1000)
           DoAnimate(moveBands, Steps / 2, Sleep, newScale);
         else
           DoAnimate(moveBands, Steps, Sleep, newScale);
@@ -2216,10 +2216,8 @@ namespace PivotViewer
 
       if (updateSlider)
       {
-        double newScale = scale;
-
-        if (scaleSlider.Value != newScale)
-          scaleSlider.Value = newScale;
+        if (scaleSlider.Value != scale)
+          scaleSlider.Value = scale;
       }
     }
 
@@ -2562,10 +2560,10 @@ namespace PivotViewer
 
     private void checkAllClear()
     {
-      // Visible is 0. Any showing clear button, or a real search text, shows Clear all.
-      if ((byte)ratingClear.Visibility == 0 || (byte)artistClear.Visibility == 0 ||
-        (byte)yearsClear.Visibility == 0 || (byte)labelsClear.Visibility == 0 || (byte)genreClear.Visibility == 0 ||
-        (byte)albumNameClear.Visibility == 0 || (filter.Text != "" && filter.Text != nullSearchString))
+      // Any showing clear button, or a real search text, shows Clear all.
+      if (ratingClear.Visibility == Visibility.Visible || artistClear.Visibility == Visibility.Visible ||
+        yearsClear.Visibility == Visibility.Visible || labelsClear.Visibility == Visibility.Visible || genreClear.Visibility == Visibility.Visible ||
+        albumNameClear.Visibility == Visibility.Visible || (filter.Text != "" && filter.Text != nullSearchString))
         allClear.Visibility = Visibility.Visible;
       else
         allClear.Visibility = Visibility.Hidden;

@@ -106,19 +106,19 @@ namespace SlimServer
 
 				host = _host;
 				port = _port;
-				IPAddress a=null;
-				IPAddress[] b=Dns.GetHostAddresses(_host);
-				foreach(IPAddress c in b)
+				IPAddress address=null;
+				IPAddress[] addresses=Dns.GetHostAddresses(_host);
+				foreach(IPAddress candidate in addresses)
 				{
 					// The loop keeps the last IPv4 address in the list, not the first, and IPv6
 					// entries are skipped because sock is created as InterNetwork.
-					if (c.AddressFamily == AddressFamily.InterNetwork) //ipv4
+					if (candidate.AddressFamily == AddressFamily.InterNetwork) //ipv4
 					{
-						a=c;
-						prntDebug("addr="+a.ToString(), 1);
+						address=candidate;
+						prntDebug("addr="+address.ToString(), 1);
 					}
 				}
-				if (a==null)
+				if (address==null)
 				{
 					//host is already an ip address?
 					try
@@ -126,17 +126,17 @@ namespace SlimServer
 						// This is reached only when DNS produced no IPv4 entry. If
 						// GetHostAddresses throws, the outer catch returns false before this
 						// point.
-						a=IPAddress.Parse(_host);
+						address=IPAddress.Parse(_host);
 					}
 					catch {}
 				}
-				if (a==null) 
+				if (address==null) 
 					return false;
 
-				prntDebug("ip="+a.ToString(), 1);
+				prntDebug("ip="+address.ToString(), 1);
 				try
 				{
-					this.ep = new IPEndPoint(a, _port);
+					this.ep = new IPEndPoint(address, _port);
 					prntDebug("ep=" + ep.ToString(), 1);
 
 				}
@@ -246,11 +246,11 @@ namespace SlimServer
 						// SendRaw is used so the login reply is not rewritten by Send's echo
 						// stripping. The check expects the echoed password to end in six
 						// asterisks.
-						string password = SendRaw("login " + secUser + " " + secPass);
+						string loginReply = SendRaw("login " + secUser + " " + secPass);
 						string ver = Send("version ?");
 						// A false return here skips the LostConnection update below, so the flag
 						// keeps its previous value after a failed login.
-						if (!password.EndsWith("******") || ver=="")
+						if (!loginReply.EndsWith("******") || ver=="")
 						{
 							return false;
 						}
@@ -345,7 +345,6 @@ namespace SlimServer
 		{
 			try
 			{
-				msg = msg.Trim();
 				msg = msg.Trim();
 				prntDebug("C->S: " + msg, 3);
 
@@ -880,8 +879,8 @@ namespace SlimServer
 			// existing paused or stopped queue is left alone.
 			if (!ret.Contains("play"))
 			{
-				string playlistSise = Send(currentPlayer + " playlist tracks ?");
-				if (playlistSise == "1")
+				string playlistSize = Send(currentPlayer + " playlist tracks ?");
+				if (playlistSize == "1")
 					Send(currentPlayer + " play");
 			}
 		}

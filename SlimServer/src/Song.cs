@@ -18,11 +18,11 @@ namespace SlimServer
 		/// In the default format, [i] expands to index, which is the zero-based playlist position.
 		/// </summary>
 		public string printFormat="[i]. [t] ([a])";
-		private SlimServerAPI j;
+		private SlimServerAPI slimServer;
 		
 		public Song(SlimServerAPI slimServer)
 		{
-			j=slimServer;
+			this.slimServer=slimServer;
 		}
 		
 		public override string ToString()
@@ -44,7 +44,7 @@ namespace SlimServer
 		{
 			// This needs the API instance the Song was created with, and it plays on that
 			// instance's current player.
-			j.playSongFromPlaylist(index);
+			slimServer.playSongFromPlaylist(index);
 		}
 	}
 }

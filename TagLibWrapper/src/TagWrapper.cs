@@ -56,14 +56,13 @@ namespace TagLibWrapper
         {
             set
             {
-                string semicolon = value.Trim();
                 // Spaces and NUL characters are removed, so " ; , " becomes ";," and both ';' and
                 // ',' split values. An all-blank value leaves the previous delimiters in place.
-                string ss = semicolon.Trim('\0').Replace(" ", "");
-                if (ss.Length > 0)
+                string separators = value.Trim().Trim('\0').Replace(" ", "");
+                if (separators.Length > 0)
                 {
-                    delimiters = new char[ss.Length];
-                    ss.CopyTo(0, delimiters, 0, ss.Length);
+                    delimiters = new char[separators.Length];
+                    separators.CopyTo(0, delimiters, 0, separators.Length);
                 }
             }
         }
@@ -541,7 +540,7 @@ namespace TagLibWrapper
                         Trace.WriteLine(String.Format(". . {0} pictures", file.Tag.Pictures.Length));
                     if (file.Tag != null && file.Tag.Pictures.Length > 0)
                     {
-                        TagLib.IPicture picture = (TagLib.IPicture)file.Tag.Pictures[0];
+                        TagLib.IPicture picture = file.Tag.Pictures[0];
                         // Only the first picture is checked; a front cover stored at any other
                         // index is not returned.
                         if (picture.Type == PictureType.FrontCover)
