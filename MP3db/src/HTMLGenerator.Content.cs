@@ -474,7 +474,8 @@ namespace MP3db
 					bool excluded = false;
 					foreach (string andCriterion in andCriteria)
 					{
-						string searchText = andCriterion.TrimStart(new char[] { '-' }).Replace('~', ' ');
+						string term = andCriterion.TrimStart(new char[] { '-' });
+						string searchText = term.Replace('~', ' ');
 						bool currentCriteriaMatch = (
 						a.TitledArtists.ContainsIgnoreCase(searchText) ||
 						a.Name.ContainsIgnoreCase(searchText) ||
@@ -492,18 +493,18 @@ namespace MP3db
 						// "Period:" is tried only when the plain match failed. The period name is
 						// wrapped in item separators so it must match a whole listed item rather
 						// than part of one.
-						if (!currentCriteriaMatch && andCriterion.TrimStart(new char[] { '-' }).StartsWith("Period:"))
+						if (!currentCriteriaMatch && term.StartsWith("Period:"))
 						{
-							if (a.ClassicalPeriods.ContainsIgnoreCase(MyMusic.ItemSeparator[0].ToString() + andCriterion.TrimStart(new char[] { '-' }).Replace("Period:", "") + MyMusic.ItemSeparator[0].ToString()))
+							if (a.ClassicalPeriods.ContainsIgnoreCase(MyMusic.ItemSeparator[0].ToString() + term.Replace("Period:", "") + MyMusic.ItemSeparator[0].ToString()))
 							{
 								currentCriteriaMatch = true;
 							}
 						}
-						if (!currentCriteriaMatch && andCriterion.TrimStart(new char[] { '-' }).StartsWith("Country:"))
+						if (!currentCriteriaMatch && term.StartsWith("Country:"))
 						{
 							// Item separators are stripped from the album's country list before
 							// the case-insensitive whole-string comparison.
-							if (string.Compare(a.ClassicalCountries.Replace(MyMusic.ItemSeparator[0].ToString(), ""), andCriterion.TrimStart(new char[] { '-' }).Replace("Country:", ""), true) == 0)
+							if (string.Compare(a.ClassicalCountries.Replace(MyMusic.ItemSeparator[0].ToString(), ""), term.Replace("Country:", ""), true) == 0)
 							{
 								currentCriteriaMatch = true;
 							}
@@ -643,7 +644,8 @@ namespace MP3db
 					bool andCriteriaMatch = true;
 					foreach (string andCriterion in andCriteria)
 					{
-						string searchText = andCriterion.TrimStart(new char[] { '-' }).Replace('~', ' ');
+						string term = andCriterion.TrimStart(new char[] { '-' });
+						string searchText = term.Replace('~', ' ');
 						bool currentCriteriaMatch = (
 						t.PrimaryAttribute.ContainsIgnoreCase(searchText) ||
 						t.AlbumArtist.ContainsIgnoreCase(searchText) ||
@@ -671,18 +673,18 @@ namespace MP3db
 						(!t.TrackRow.IsAlbumSubheaderNull() && t.TrackRow.AlbumSubheader.ContainsIgnoreCase(searchText)) ||
 						(!t.TrackRow.IsDiskSubheaderNull() && t.TrackRow.DiskSubheader.ContainsIgnoreCase(searchText)) ||
 						(string.Compare(string.Format("Decade:{0}'s", t.Year - (t.Year % 10)), searchText, true) == 0));
-						if (!currentCriteriaMatch && andCriterion.TrimStart(new char[] { '-' }).StartsWith("Period:"))
+						if (!currentCriteriaMatch && term.StartsWith("Period:"))
 						{
-							if (t.ClassicalPeriods.ContainsIgnoreCase(MyMusic.ItemSeparator[0].ToString() + andCriterion.TrimStart(new char[] { '-' }).Replace("Period:", "") + MyMusic.ItemSeparator[0].ToString()))
+							if (t.ClassicalPeriods.ContainsIgnoreCase(MyMusic.ItemSeparator[0].ToString() + term.Replace("Period:", "") + MyMusic.ItemSeparator[0].ToString()))
 							{
 								currentCriteriaMatch = true;
 							}
 						}
-						if (!currentCriteriaMatch && andCriterion.TrimStart(new char[] { '-' }).StartsWith("Country:"))
+						if (!currentCriteriaMatch && term.StartsWith("Country:"))
 						{
 							// Unlike the album check, the track's single country is compared
 							// directly without removing separators.
-							if (string.Compare(t.ClassicalCountry, andCriterion.TrimStart(new char[] { '-' }).Replace("Country:", ""), true) == 0)
+							if (string.Compare(t.ClassicalCountry, term.Replace("Country:", ""), true) == 0)
 							{
 								currentCriteriaMatch = true;
 							}
