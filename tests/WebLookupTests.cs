@@ -286,6 +286,8 @@ namespace Tests
             Assert.DoesNotContain("Quiet Engines", divs["otherAlbums2"]);
             Assert.Contains("Harbour Lights are a four-piece folk band", divs["artistInfo"]);
             Assert.Contains(">Northern Coast (album)</a>", divs["wiki"]);
+            // avaxsearch's page gives its text, not its markup
+            Assert.StartsWith("Harbour Lights - Northern Coast (2004)", AlbumDataManager.GetAvaxInfo(a));
         }
 
         [Fact]
@@ -365,6 +367,20 @@ namespace Tests
             Assert.Equal(3, AlbumDataManager.GetLastFMSimilarArtists("Harbour Lights", 70, 0).Count);
             similar = AlbumDataManager.GetLastFMSimilarArtists("Harbour Lights", 70, 7);
             Assert.Equal(new[] { "Velvet Orchard", "Glass Meridian", "Lantern Street" }, similar.Values.Cast<string>().ToArray());
+            // a failed refresh keeps the cached list
+            MyMusic.ReferenceDatabase.Artist.FindByArtistKey(MyMusic.ArtistKey("Harbour Lights")).SimilarArtistsLastChecked = DateTime.Now.AddDays(-8);
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1", true);
+            Assert.Empty(AlbumDataManager.GetLastFMSimilarArtists("Harbour Lights", 70, 7));
+            WebRequest.DefaultWebProxy = proxy;
+            Assert.Equal(3, AlbumDataManager.GetLastFMSimilarArtists("Harbour Lights", 70, 7).Count);
+
+            // Names with '/', '&' and the like reach Last.fm whole.
+            Assert.Equal("Harbour Lights", AlbumDataManager.GetLastFMSimilarArtists("Salt/Cedar & Co", 70, 7).GetByIndex(0));
+            AlbumDataManager.GetLastFMAlbumData("Salt/Cedar & Co", "Rope & Sail", "salt", out summary, out info, out small, out large, 30);
+            Assert.Equal("Rope & Sail is the first album by Salt/Cedar & Co.", summary);
+            AlbumDataManager.GetLastFMArtistData("Salt/Cedar & Co", out summary, out info, out small, out large, 30);
+            Assert.Equal("Salt/Cedar & Co are a duo who sing sea shanties.", summary);
 
             // An artist tagged under a wrong name follows Last.fm's pointer to the right one.
             AlbumDataManager.GetLastFMArtistData("Harbor Lights", out summary, out info, out small, out large, 30);

@@ -178,6 +178,8 @@ namespace MP3db
                 catch (Exception ex)
                 {
                     LogDebug.WriteLine("GetLastFMSimilarArtists EXCEPTION: " + ex.Message);
+                    // keep the cached rows and their date for the next look-up
+                    if (r != null) return sa;
                 }
                 if (r!=null)
                 {
@@ -240,7 +242,7 @@ namespace MP3db
         private static SortedList GetLastFMSimilarArtists(string artistName, int pcMatch)
         {
             string url = string.Format("http://ws.audioscrobbler.com/2.0/?method=artist.getsimilar&artist={0}&api_key={1}",
-                artistName, api_key);
+                Uri.EscapeDataString(artistName), api_key);
             string xml=WebStuff.GetWebContent(url);
             SortedList sa = new SortedList();
             // dig out the artist names
@@ -1180,7 +1182,7 @@ namespace MP3db
             out string albumInfo, out string smallImageUrl, out string largeImageUrl)
         {
             string url = string.Format("http://ws.audioscrobbler.com/2.0/?method=album.getinfo&artist={0}&album={1}&api_key={2}",
-                artistName, albumName.StripTrailingBrackets(), api_key);
+                Uri.EscapeDataString(artistName), Uri.EscapeDataString(albumName.StripTrailingBrackets()), api_key);
             string xml=WebStuff.GetWebContent(url);
             
             albumInfo = "";
@@ -1310,7 +1312,7 @@ namespace MP3db
             out string artistInfo, out string smallImageUrl, out string largeImageUrl)
         {
             string url = string.Format("http://ws.audioscrobbler.com/2.0/artist/{0}/info.xml",
-                artistName.Replace(" & ", " and ").Replace("&", "+"));
+                Uri.EscapeDataString(artistName.Replace(" & ", " and ").Replace("&", "+")).Replace("%2B", "+"));
             string artistRedirectLink = "";
             string xml=WebStuff.GetWebContent(url);
             
@@ -1335,7 +1337,7 @@ namespace MP3db
                     if (iLink2 > 1)
                     {
                         string[] sa = artistSummary.Substring(iLink+10, iLink2).Split('/');
-                        artistRedirectLink = sa[sa.Length-1];
+                        artistRedirectLink = Uri.UnescapeDataString(sa[sa.Length-1]);
                     }
                 }
                 if (!String.IsNullOrEmpty(artistRedirectLink))
@@ -1402,7 +1404,7 @@ namespace MP3db
                         if (actionsIndex == -1 || (spoilerIndex < actionsIndex && spoilerIndex != -1)) actionsIndex = spoilerIndex;
                         if (ia > 0 && actionsIndex > 0)
                         {
-                            avaxA = detailPage.Substring(ia, actionsIndex) + "<a onClick=\"ClickLinkExternal(this)\" class='externalLink' href='" + linkA + "'>AvaxHome Page</a>";
+                            avaxA = HtmlRemoval.StripTagsRegexCompiled(detailPage.Substring(ia, actionsIndex)) + "<a onClick=\"ClickLinkExternal(this)\" class='externalLink' href='" + linkA + "'>AvaxHome Page</a>";
                         }
                     }
                 }
@@ -1437,7 +1439,10 @@ namespace MP3db
             WebClient client = new WebClient();
             System.IO.Stream httpStream = client.OpenRead(url);
 
-            Bitmap bitmap = new Bitmap(httpStream);
+            // the bitmap reads its stream for as long as it lives, so it gets a copy in memory
+            System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
+            httpStream.CopyTo(memoryStream);
+            Bitmap bitmap = new Bitmap(memoryStream);
 
             httpStream.Close();
             return bitmap;

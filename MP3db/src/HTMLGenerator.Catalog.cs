@@ -30,7 +30,7 @@ namespace MP3db
             {
                 if (!string.IsNullOrEmpty(artist) && !string.IsNullOrEmpty(track))
                 {
-                    string apiUrl = string.Format(@"http://webservices.lyrdb.com/lookup.php?q={0}%20-%20{1}&for=fullt&agent=muso", MyMusic.RemoveAccents(artist.Replace(" & ", " and ").Replace("'", "")), track.Replace("'", ""));
+                    string apiUrl = string.Format(@"http://webservices.lyrdb.com/lookup.php?q={0}%20-%20{1}&for=fullt&agent=muso", Uri.EscapeDataString(MyMusic.RemoveAccents(artist.Replace(" & ", " and ").Replace("'", ""))), Uri.EscapeDataString(track.Replace("'", "")));
                     string response = CustomFunctions.WebStuff.GetWebContent(apiUrl);
                     if (!string.IsNullOrEmpty(response))
                     {
