@@ -56,6 +56,9 @@ namespace Tests
                 api.PlaySongNow(C);
                 Assert.Equal(new[] { C }, api.getPlaylist("[p]"));
                 Assert.Equal("03 Mamma Mia", api.getCurrentSongInfo("[t]"));
+                // a stream has no duration
+                api.EnqueueSong("http://radio.example/live");
+                Assert.Equal(0, api.getPlaylist()[1].duration);
                 // the other player was not touched
                 api.selectPlayer(players[0][0]);
                 Assert.Equal(0, api.getPlaylistLength());
@@ -84,6 +87,36 @@ namespace Tests
 
                 Assert.True(api.UpdateRating(0, A, 80));
             }
+        }
+
+        [Fact]
+        public void AReplyInSeveralPacketsIsReadWhole()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            // a server that sends each reply in two packets
+            Thread server = new Thread(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                using (NetworkStream stream = client.GetStream())
+                {
+                    StreamReader reader = new StreamReader(stream);
+                    for (string line; (line = reader.ReadLine()) != null; )
+                    {
+                        byte[] reply = System.Text.Encoding.ASCII.GetBytes(line.Replace("?", "play") + "\n");
+                        stream.Write(reply, 0, 3);
+                        Thread.Sleep(200);
+                        stream.Write(reply, 3, reply.Length - 3);
+                    }
+                }
+            }) { IsBackground = true };
+            server.Start();
+            SlimServerAPI api = new SlimServerAPI("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            Assert.True(api.Connect("", ""));
+            Assert.Equal("play", api.Send("p1 mode ?"));
+            Assert.Equal("play", api.Send("p2 mode ?"));
+            api.Disconnect();
+            listener.Stop();
         }
 
         [Fact]

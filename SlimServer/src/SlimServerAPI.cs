@@ -354,10 +354,15 @@ namespace SlimServer
 
 
 				byte[] buffer = new byte[sock.ReceiveBufferSize];
-				// Only one Receive is done, so a reply larger than ReceiveBufferSize, or one split
-				// across packets, comes back truncated.
-				sock.Receive(buffer);
-				string strRep = System.Text.Encoding.ASCII.GetString(buffer);
+				// The reply ends with a newline; it may be larger than the buffer or come in
+				// several packets.
+				string strRep = "";
+				int received;
+				do
+				{
+					received = sock.Receive(buffer);
+					strRep += System.Text.Encoding.ASCII.GetString(buffer, 0, received);
+				} while (received > 0 && !strRep.EndsWith("\n"));
 				strRep = strRep.TrimEnd(new char[] { '\n', '\r', '\0', ' ' });
 
 				prntDebug("C<-S: " + strRep, 3);
@@ -417,8 +422,15 @@ namespace SlimServer
 				sock.Send(System.Text.Encoding.ASCII.GetBytes(msg + "\n"));
 
 				byte[] buffer = new byte[sock.ReceiveBufferSize];
-				sock.Receive(buffer);
-				string strRep = System.Text.Encoding.ASCII.GetString(buffer);
+				// The reply ends with a newline; it may be larger than the buffer or come in
+				// several packets.
+				string strRep = "";
+				int received;
+				do
+				{
+					received = sock.Receive(buffer);
+					strRep += System.Text.Encoding.ASCII.GetString(buffer, 0, received);
+				} while (received > 0 && !strRep.EndsWith("\n"));
 				strRep = strRep.TrimEnd(new char[] { '\n', '\r', '\0', ' ' });
 
 				if (!msg.Contains("login"))
@@ -674,9 +686,8 @@ namespace SlimServer
 			song.artist = Send(currentPlayer + " playlist artist " + index + " ?");
 			song.album = Send(currentPlayer + " playlist album " + index + " ?");
 			song.title = Send(currentPlayer + " playlist title " + index + " ?");
-			// Unlike the text fields, a failed or empty duration reply throws FormatException out
-			// of this method.
-			song.duration = double.Parse(Send(currentPlayer + " playlist duration " + index + " ?"), provider);
+			// An entry without a duration, such as a stream, gets 0.
+			double.TryParse(Send(currentPlayer + " playlist duration " + index + " ?"), System.Globalization.NumberStyles.Float, provider, out song.duration);
 			song.path = Send(currentPlayer + " playlist path " + index + " ?");
 			song.index = index;
 			return song;

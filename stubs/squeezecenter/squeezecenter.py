@@ -292,8 +292,8 @@ def info(field, path):
         return path
     if field == "title":
         return os.path.splitext(os.path.basename(path.replace("\\", "/")))[0]
-    if field == "duration":
-        return 0
+    if field == "duration":     # a stream has none
+        return "" if "://" in path else 0
     return ""
 
 
