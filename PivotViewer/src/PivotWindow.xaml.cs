@@ -1658,9 +1658,10 @@ namespace PivotViewer
         int narrowBandCount = 0;
 
         // An empty value marks unclassified albums. If the first or last narrow band is
-        // unclassified, one wide band is kept for it and the rest share the other 9.
-        bool firstBandUnclassified = narrowBandValues[0].ToString() == "";
-        bool lastBandUnclassified = narrowBandValues[narrowBands.Count - 1].ToString() == "";
+        // unclassified, one wide band is kept for it and the rest share the other 9. With no
+        // visible albums there are no narrow bands.
+        bool firstBandUnclassified = narrowBands.Count > 0 && narrowBandValues[0].ToString() == "";
+        bool lastBandUnclassified = narrowBands.Count > 0 && narrowBandValues[narrowBands.Count - 1].ToString() == "";
 
         // Number of (usable) wide bands we have to play with
         int wideBandCount = maxBands - ((!firstBandUnclassified && !lastBandUnclassified) ? 0 : 1);
