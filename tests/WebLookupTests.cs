@@ -371,8 +371,14 @@ namespace Tests
             MyMusic.ReferenceDatabase.Artist.FindByArtistKey(MyMusic.ArtistKey("Harbour Lights")).SimilarArtistsLastChecked = DateTime.Now.AddDays(-8);
             IWebProxy proxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1", true);
-            Assert.Empty(AlbumDataManager.GetLastFMSimilarArtists("Harbour Lights", 70, 7));
-            WebRequest.DefaultWebProxy = proxy;
+            try
+            {
+                Assert.Empty(AlbumDataManager.GetLastFMSimilarArtists("Harbour Lights", 70, 7));
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
             Assert.Equal(3, AlbumDataManager.GetLastFMSimilarArtists("Harbour Lights", 70, 7).Count);
 
             // Names with '/', '&' and the like reach Last.fm whole.
